@@ -127,7 +127,11 @@ namespace DashboardServer.Web
         ScannerPort,
         Switch,
         PassivePort,
-        ServerPort
+        ServerPort,
+        Channel,
+        SmartPort,
+        ContactPort,
+        SwitchPort
     }
 
     #endregion

@@ -35,7 +35,11 @@ namespace DashboardServer.Web.DataObjects
         DeviceType,
         SwitchUsage,
         PassivePortStatus,
-        ServerPortStatus
+        ServerPortStatus,
+        ChannelStatus,
+        SmartPortStatus,
+        ContactPortStatus,
+        SwitchPortStatus
     }
 
     /// <summary>

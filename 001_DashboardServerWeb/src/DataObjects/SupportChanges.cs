@@ -3,6 +3,7 @@ using System.Linq;
 using System.ServiceModel;
 using DashboardServer.Web.Managers;
 using DashboardServer.Web.DataObjects;
+using DashboardServer.Web.DataSets;
 
 namespace DashboardServer.Web.DataObjects
 {

@@ -255,7 +255,7 @@ namespace DashboardServer.Web.Managers
                 }
                 // The row is kept; only its status changes, so it still counts toward the store
                 // limit.
-                a.Status = (int)AlarmStatus.Close;
+                a.Status = (int)AlarmStatus.Done;
                 ChangesManager.Instance.SetChange(alarmID, "DashboardAlarm", ChangeStatus.Update);
             }
         }
@@ -271,7 +271,7 @@ namespace DashboardServer.Web.Managers
                     int toRemove = ctx.DataSet.Alarms.Count - MAX_ALARMS_COUNT;
                     // Only the first toRemove rows of this ordering are deleted, and each deletion
                     // is recorded before its row is removed.
-                    List<DashboardConfig.AlarmsRow> rowsToDelete = ctx.DataSet.Alarms.OrderBy(al => al.CreationDate).OrderBy(al => al.Status == (int)AlarmStatus.Close).Take(toRemove).ToList();
+                    List<DashboardConfig.AlarmsRow> rowsToDelete = ctx.DataSet.Alarms.OrderBy(al => al.CreationDate).OrderBy(al => al.Status == (int)AlarmStatus.Done).Take(toRemove).ToList();
                     foreach (DashboardConfig.AlarmsRow al in rowsToDelete)
                     {
                         ChangesManager.Instance.SetChange(al.ID, "DashboardAlarm", 0, "DashboardAlarm", ChangeStatus.Delete);

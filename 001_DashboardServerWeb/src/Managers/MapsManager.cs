@@ -33,7 +33,7 @@ namespace DashboardServer.Web.Managers
         private const int MAX_OFFLINE_ZOOM_LEVEL = 8;
         private const string IOCN_RELATIVE_DIR = "Icons";
         private const int MAX_ICON_FILE_SIZE_IN_BYTES = 256000;
-        private const string ICON_WARNING = @"System\exclamation.png";
+        private const string ICON_WARNING = @"System/exclamation.png";
 
         private static MapsManager _instance;
         public static MapsManager Instance

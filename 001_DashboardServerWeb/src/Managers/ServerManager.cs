@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DashboardServer.Web.DataObjects;
-using DashboardConfig;
+using static DashboardServer.Web.DashboardConfig;
 using AuthorizationMechanism;
 using PropertiesHelper.Resources.Exceptions;
 

@@ -5,6 +5,7 @@ namespace DashboardServer.Web.Managers
     using System.Web.Hosting;
 
     using DashboardServer.Web.DataObjects;
+    using DashboardServer.Web.DataSets;
 
     public class UserContext : DataContext, System.IDisposable
     {

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="DashboardServer.Web.Global" Language="C#" %>

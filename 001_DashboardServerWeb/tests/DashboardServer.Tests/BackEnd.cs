@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DashboardServer.Tests
+{
+    /// <summary>A SOAP fault the back end answered with.</summary>
+    public class SoapFault : Exception
+    {
+        public SoapFault(string message) : base(message) { }
+    }
+
+    /// <summary>
+    /// The back end started by 001_DashboardServerWeb/start.sh in a fresh site folder on
+    /// 127.0.0.1, called as its users call it: SOAP over HTTP and the JSON login.
+    /// </summary>
+    public class BackEnd : IDisposable
+    {
+        public static readonly XNamespace Tempuri = "http://tempuri.org/";
+        public static readonly XNamespace Data = "http://schemas.datacontract.org/2004/07/DashboardServer.Web.DataObjects";
+        public static readonly XNamespace Web = "http://schemas.datacontract.org/2004/07/DashboardServer.Web";
+        public static readonly XNamespace Arrays = "http://schemas.microsoft.com/2003/10/Serialization/Arrays";
+        static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        public const string AdminPassword = "0xc58dfbb747045722a1dafcc736674a4892ca4f4c";
+
+        readonly Process _process;
+        readonly CookieContainer _cookies = new CookieContainer();
+        readonly HttpClient _http;
+        public string SiteDir { get; }
+        public string Url { get; }
+
+        public BackEnd() : this(null) { }
+
+        /// <param name="layOut">writes data files into the site folder before the start</param>
+        protected BackEnd(Action<string> layOut)
+        {
+            SiteDir = Path.Combine(Path.GetTempPath(), "dashboard-site-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(SiteDir);
+            layOut?.Invoke(SiteDir);
+            int port = FreePort();
+            Url = "http://127.0.0.1:" + port + "/";
+            var start = new ProcessStartInfo("bash", Path.Combine(Root, "start.sh")) { RedirectStandardOutput = true, RedirectStandardError = true };
+            start.Environment["PORT"] = port.ToString();
+            start.Environment["SITE_DIR"] = SiteDir;
+            _process = Process.Start(start);
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+            _http = new HttpClient(new HttpClientHandler { CookieContainer = _cookies }) { Timeout = TimeSpan.FromSeconds(120) };
+            var until = DateTime.Now.AddSeconds(120);
+            while (true)
+            {
+                try
+                {
+                    if (_http.GetAsync(Url + "DashboardService.svc?wsdl").Result.StatusCode == HttpStatusCode.OK) break;
+                }
+                catch (AggregateException) { }
+                if (DateTime.Now > until || _process.HasExited) throw new InvalidOperationException("the back end did not start");
+                Thread.Sleep(500);
+            }
+        }
+
+        static string Root
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppContext.BaseDirectory);
+                while (!File.Exists(Path.Combine(dir.FullName, "start.sh"))) dir = dir.Parent;
+                return dir.FullName;
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public string Get(string path) => _http.GetStringAsync(Url + path).Result;
+
+        public bool Login(string user, string password)
+        {
+            string json = "{\"userName\":\"" + user + "\",\"password\":\"" + password + "\",\"createPersistentCookie\":false}";
+            var answer = _http.PostAsync(Url + "Authentication_JSON_AppService.axd/Login", new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            return answer.Content.ReadAsStringAsync().Result.Contains("true");
+        }
+
+        public bool LoginAdmin() => Login("admin", AdminPassword);
+
+        public void Logout() => _cookies.GetAllCookies().ToList().ForEach(c => c.Expired = true);
+
+        /// <summary>Calls an operation and returns its response element; a fault throws SoapFault.</summary>
+        public XElement Call(string service, string operation, params object[] parameters)
+        {
+            var body = new XElement(Tempuri + operation, parameters);
+            var envelope = new XElement(Soap + "Envelope", new XElement(Soap + "Body", body));
+            var request = new StringContent(envelope.ToString(SaveOptions.DisableFormatting), Encoding.UTF8, "text/xml");
+            request.Headers.Add("SOAPAction", "\"http://tempuri.org/" + service + "/" + operation + "\"");
+            var answer = _http.PostAsync(Url + service + ".svc", request).Result;
+            var xml = XElement.Parse(answer.Content.ReadAsStringAsync().Result);
+            var fault = xml.Descendants(Soap + "Fault").FirstOrDefault();
+            if (fault != null) throw new SoapFault((string)fault.Element("faultstring"));
+            return xml.Element(Soap + "Body").Elements().First();
+        }
+
+        public XElement Client(string operation, params object[] parameters) => Call("DashboardClientService", operation, parameters);
+
+        public XElement Result(string operation, params object[] parameters) => Client(operation, parameters).Element(Tempuri + operation + "Result");
+
+        public XElement Site(string service, string operation, params object[] parameters) => Call("DashboardService", operation, parameters);
+
+        /// <summary>A parameter of the operation, in the tempuri namespace.</summary>
+        public static XElement P(string name, object value) => new XElement(Tempuri + name, value);
+
+        /// <summary>A member of a data contract, in the DataObjects namespace.</summary>
+        public static XElement D(string name, object value) => new XElement(Data + name, value);
+
+        public static string Text(XElement e, string member) => (string)e.Element(Data + member);
+
+        public static List<XElement> Items(XElement result) => result.Elements().ToList();
+
+        public void Dispose()
+        {
+            try { _process.Kill(true); } catch (InvalidOperationException) { }
+            _process.WaitForExit();
+            _http.Dispose();
+            try { Directory.Delete(SiteDir, true); } catch (IOException) { }
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+using static DashboardServer.Tests.BackEnd;
+
+namespace DashboardServer.Tests
+{
+    /// <summary>Site servers reporting through DashboardService.svc.</summary>
+    public class SiteServerTests : IClassFixture<LicensedBackEnd>
+    {
+        readonly LicensedBackEnd _backEnd;
+
+        public SiteServerTests(LicensedBackEnd backEnd)
+        {
+            _backEnd = backEnd;
+        }
+
+        XElement KeepAlive(string name, int licenseSite, DateTime timestamp, string status = "New")
+        {
+            var serverParams = P("serverParams", new object[] { D("Address", "1 Main St"), D("City", "Haifa"), D("Country", "Israel"),
+                D("LastDbBackup", "2026-01-02T03:04:05"), D("LastDiscovery", "2026-01-03T03:04:05"), D("NumOfBuilding", 3), D("NumOfFloors", 4),
+                D("NumOfRooms", 5), D("ServerWanName", "wan." + name), D("VirtualPath", "app") });
+            return _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", licenseSite),
+                P("timestamp", timestamp.ToString("o")), P("connKey", "key"), P("status", status), serverParams);
+        }
+
+        XElement Server(string name) => Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == name);
+
+        static string Status(XElement answer) => (string)answer.Element(Tempuri + "status");
+
+        [Fact]
+        public void NewServerRegistersWithItsDetailsAndIsToldToFetchItsConfiguration()
+        {
+            var answer = KeepAlive("reg-a", LicensedBackEnd.LicenseSite, new DateTime(2020, 1, 1));
+            Assert.Equal("ConfigUpdated", Status(answer));
+            Assert.True((DateTime)answer.Element(Tempuri + "timestamp") > new DateTime(2020, 1, 1));
+
+            var server = Server("reg-a");
+            Assert.Equal("Haifa", Text(server, "City"));
+            Assert.Equal("3", Text(server, "NumOfBuildings"));
+            Assert.Equal("http://wan.reg-a/app", Text(server, "WanURL"));
+            Assert.Equal("true", Text(server, "Online"));
+
+            // With the stored timestamp it is up to date.
+            answer = KeepAlive("reg-a", LicensedBackEnd.LicenseSite, (DateTime)answer.Element(Tempuri + "timestamp"), "ConfigUpdated");
+            Assert.Equal("Connected", Status(answer));
+        }
+
+        [Fact]
+        public void ServerIsAuthorizedOnlyUnderAValidLicenceOfItsSiteUpToItsLimit()
+        {
+            Assert.Equal("Unauthorized", Status(KeepAlive("auth-other", 5, DateTime.MaxValue)));
+            Assert.Equal("false", Text(Server("auth-other"), "Online"));
+
+            var timestamp = DateTime.Now.AddYears(1);
+            Assert.Equal("Authorized", Status(KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
+            Assert.Equal("Unauthorized", Status(KeepAlive("auth-2", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
+            // The licensed server keeps its place.
+            Assert.Equal("Connected", Status(KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp, "Authorized")));
+        }
+
+        [Fact]
+        public void GetConfigurationListsTheDefaultGraphs()
+        {
+            KeepAlive("conf-a", 5, DateTime.Now);
+            var config = _backEnd.Call("DashboardService", "GetConfiguration", P("serverName", "conf-a")).Elements().Single().Elements().ToList();
+            Assert.Equal(10, config.Count);
+            Assert.Contains(config, c => Text(c, "Template") == "ScannerPort" && Text(c, "Category1") == "CrossConnect" && Text(c, "Category2") == "PP");
+        }
+    
+        static XElement Alarm(string message, string created) => D("DashboardAlarm", new object[] { D("Id", 7), D("Createdate", created),
+            D("Message", message), D("Parameters", "p"), D("Status", "Open"), D("Type", "System") });
+
+        [Fact]
+        public void ReportedAlarmsAreStoredAndComeBackFromGetAlarms()
+        {
+            KeepAlive("alarm-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            var ids = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-a"),
+                P("serverAlarm", new[] { Alarm("Disk full", "2026-05-01T10:00:00"), Alarm("Port down", "2026-05-01T11:00:00") })).Elements().Single();
+            Assert.Equal(new[] { "7", "7" }, ids.Elements().Select(i => i.Value));
+
+            var serverId = Text(Server("alarm-a"), "Id");
+            var stored = Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "ServerID") == serverId).ToList();
+            Assert.Equal(new[] { "Port down", "Disk full" }, stored.Select(a => Text(a, "Message")));
+            Assert.All(stored, a => Assert.Equal("System", Text(a, "Type")));
+        }
+
+        [Fact]
+        public void AlarmsOfAServerWithoutLicenceAreRefused()
+        {
+            KeepAlive("alarm-unlicensed", 5, DateTime.Now);
+            var answer = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-unlicensed"),
+                P("serverAlarm", new[] { Alarm("Refused", "2026-05-01T10:00:00") })).Elements().Single();
+            Assert.Equal("true", (string)answer.Attribute(XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance")));
+        }
+
+        /// <summary>Stores the server's graph of this data type with the changes given.</summary>
+        XElement ChangeGraph(int serverId, string dataType, params (string member, object value)[] changes)
+        {
+            var graph = Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).Single(g => Text(g, "DataType") == dataType);
+            foreach (var (member, value) in changes) graph.Element(Data + member).Value = value.ToString();
+            _backEnd.LoginAdmin();
+            _backEnd.Client("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
+            return graph;
+        }
+
+        static XElement Series(string graphId, string serverName, string type, string name, params int[] values) =>
+            D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
+                D("Data", values.Select((v, i) => D("DataEntry", new object[] { D("TimeStamp", new DateTime(2026, 6, 1, 10, i, 0).ToString("s")), D("Value", v) }))),
+                D("Name", name) })), D("Id", graphId), D("ServerName", serverName), new XElement(Data + "TemplateType", type) });
+
+        [Fact]
+        public void ReportedDataComesBackFromGetDataAndACrossingRaisesOneAlarm()
+        {
+            KeepAlive("data-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            int serverId = (int)Server("data-a").Element(Data + "Id");
+            var alarmGraph = ChangeGraph(serverId, "Alarm", ("IsAlarm", "true"), ("Threshold", 15));
+            var woGraph = ChangeGraph(serverId, "WO", ("IsRelative", "true"));
+            var series = new[] { Series(Text(alarmGraph, "Id"), "data-a", "Alarm", "Open", 10, 15, 12), Series(Text(woGraph, "Id"), "data-a", "WO", "Current", 10, 15, 12) };
+
+            for (int i = 0; i < 2; i++)
+                _backEnd.Call("DashboardService", "DataUpdates", P("serverName", "data-a"), P("dataStatisticList", series));
+
+            var data = Items(_backEnd.Result("GetData", P("serverID", serverId)));
+            XElement Points(string graphId) => data.Single(d => Text(d, "Id") == graphId).Element(Data + "DataSeries").Elements().Single().Element(Data + "Data");
+            Assert.Equal(new[] { "10", "15", "12" }, Points(Text(alarmGraph, "Id")).Elements().Select(p => Text(p, "Value")));
+            Assert.Equal(new[] { "5", "-3" }, Points(Text(woGraph, "Id")).Elements().Select(p => Text(p, "Value")));
+
+            var raised = Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "GraphID") == Text(alarmGraph, "Id")).ToList();
+            Assert.Single(raised);
+            Assert.Equal("Dashboard", Text(raised[0], "Type"));
+        }
+
+        [Fact]
+        public void ServerIsToldConfigUpdatedAfterOneOfItsGraphsChanges()
+        {
+            var answer = KeepAlive("config-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            var timestamp = (DateTime)answer.Element(Tempuri + "timestamp");
+            Assert.Equal("Connected", Status(KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Authorized")));
+
+            ChangeGraph((int)Server("config-a").Element(Data + "Id"), "Device", ("Name", "Devices"));
+            Assert.Equal("ConfigUpdated", Status(KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Connected")));
+        }
+    }
+}

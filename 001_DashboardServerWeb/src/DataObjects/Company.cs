@@ -9,6 +9,10 @@ namespace DashboardServer.Web.DataObjects
   #region Support Classes
   [Serializable]
   [DataContract]
+  // Mono's WCF host ignores the operations' ServiceKnownType attributes, so the changed objects
+  // that KeepAlive sends are named here too.
+  [KnownType(typeof(Site)), KnownType(typeof(Server)), KnownType(typeof(UserGraph)), KnownType(typeof(License)), KnownType(typeof(UserData))]
+  [KnownType(typeof(Template)), KnownType(typeof(DashboardAlarm)), KnownType(typeof(DashboardConfiguration))]
   public abstract class SupportChanges
   {
     [DataMember]

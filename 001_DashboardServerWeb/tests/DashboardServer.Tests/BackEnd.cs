@@ -130,6 +130,14 @@ namespace DashboardServer.Tests
 
         public static string Text(XElement e, string member) => (string)e.Element(Data + member);
 
+        /// <summary>Sets a member of a data contract the back end sent, nil or not.</summary>
+        public static void Set(XElement contract, string member, object value)
+        {
+            var element = contract.Element(Data + member);
+            element.RemoveAttributes();
+            element.Value = value.ToString();
+        }
+
         public static List<XElement> Items(XElement result) => result.Elements().ToList();
 
         public void Dispose()

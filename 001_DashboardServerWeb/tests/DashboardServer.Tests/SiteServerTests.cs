@@ -99,7 +99,7 @@ namespace DashboardServer.Tests
         XElement ChangeGraph(int serverId, string dataType, params (string member, object value)[] changes)
         {
             var graph = Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).Single(g => Text(g, "DataType") == dataType);
-            foreach (var (member, value) in changes) graph.Element(Data + member).Value = value.ToString();
+            foreach (var (member, value) in changes) Set(graph, member, value);
             _backEnd.LoginAdmin();
             _backEnd.Client("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
             return graph;

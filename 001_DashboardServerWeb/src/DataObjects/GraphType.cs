@@ -5,7 +5,7 @@ namespace DashboardServer.Web.DataObjects
 {
     /// <summary>
     /// Each concrete subclass sent as GraphDataType must be listed here, or WCF cannot deserialize
-    /// it; PassiveData and ServerData are not listed.
+    /// it; Mono's WCF host reads no ServiceKnownType from the operations.
     /// </summary>
     [KnownType(typeof(AlarmsData))]
     [KnownType(typeof(GraphValue))]
@@ -21,6 +21,7 @@ namespace DashboardServer.Web.DataObjects
     [KnownType(typeof(ScannerPortData))]
     [DataContract]
     [KnownType(typeof(WorkOrdersData))]
+    [KnownType(typeof(PassiveData)), KnownType(typeof(ServerData))]
     [System.Serializable]
     public abstract class GraphDataType
     {

@@ -1,0 +1,180 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+using static DashboardServer.Tests.BackEnd;
+
+namespace DashboardServer.Tests
+{
+    /// <summary>Graphs, templates and alarms for the dashboard client.</summary>
+    public class GraphTests : IClassFixture<LicensedBackEnd>
+    {
+        readonly LicensedBackEnd _backEnd;
+
+        public GraphTests(LicensedBackEnd backEnd)
+        {
+            _backEnd = backEnd;
+            Assert.True(_backEnd.LoginAdmin());
+        }
+
+        int RegisterServer(string name)
+        {
+            _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", LicensedBackEnd.LicenseSite), P("timestamp", DateTime.Now.ToString("o")),
+                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", name), D("VirtualPath", "app") }));
+            return (int)Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == name).Element(Data + "Id");
+        }
+
+        XElement[] Graphs(int serverId) => Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).ToArray();
+
+        int SetGraph(XElement graph) => (int)_backEnd.Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
+
+        static string[] ValueNames(XElement graph) => graph.Element(Data + "Values").Elements().Select(v => Text(v, "Name")).ToArray();
+
+        static XElement Value(string name, string type) => D("UserGraphValue", new object[] { D("Name", name), D("Type", type) });
+
+        [Fact]
+        public void GraphDataTypesListTheTenDataKinds()
+        {
+            var types = Items(_backEnd.Result("GetGraphDataTypes"));
+            Assert.Equal(10, types.Count);
+            var scannerPorts = types.Single(t => Text(t, "DataType") == "ScannerPort");
+            Assert.Equal(("ConnectType", "ScannerPortType"), (Text(scannerPorts, "Category1"), Text(scannerPorts, "Category2")));
+            Assert.Equal(new[] { "Bar", "Counter", "Pie" }, scannerPorts.Element(Data + "Graphs").Elements().Select(g => g.Value));
+            Assert.Contains(types, t => Text(t, "DataType") == "ServerPort" && Text(t, "ValuesType") == "ServerPortStatus");
+        }
+
+        [Fact]
+        public void GraphsAreAddedChangedAndRemoved()
+        {
+            int serverId = RegisterServer("graphs-a");
+            var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "ScannerPort");
+            Set(graph, "Id", -1);
+            Set(graph, "Name", "Second scanner ports");
+            Set(graph, "LocationNum", 11);
+            graph.Element(Data + "Values").ReplaceNodes(Value("Missing", "ScannerPortStatus"), Value("Patched", "ScannerPortStatus"));
+            int id = SetGraph(graph);
+
+            var added = Graphs(serverId).Single(g => Text(g, "Id") == id.ToString());
+            Assert.Equal(11, Graphs(serverId).Length);
+            Assert.Equal(new[] { "Missing", "Patched" }, ValueNames(added));
+            Assert.Equal(("CrossConnect", "PP"), (Text(added.Element(Data + "Category1"), "Name"), Text(added.Element(Data + "Category2"), "Name")));
+
+            // The value that stays keeps its place; the one removed goes.
+            Set(added, "Name", "Renamed");
+            added.Element(Data + "Values").ReplaceNodes(Value("Patched", "ScannerPortStatus"), Value("Unscanned", "ScannerPortStatus"));
+            SetGraph(added);
+            var changed = Graphs(serverId).Single(g => Text(g, "Id") == id.ToString());
+            Assert.Equal("Renamed", Text(changed, "Name"));
+            Assert.Equal(new[] { "Patched", "Unscanned" }, ValueNames(changed));
+
+            _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", changed.Elements()));
+            Assert.DoesNotContain(Graphs(serverId), g => Text(g, "Id") == id.ToString());
+            Assert.Equal(10, Graphs(serverId).Length);
+        }
+
+        static XElement Alarm(string message, string created) => D("DashboardAlarm", new object[] { D("Id", 1), D("Createdate", created),
+            D("Message", message), D("Parameters", "p"), D("Status", "Open"), D("Type", "System") });
+
+        [Fact]
+        public void AlarmsAreListedClosedAndDeleted()
+        {
+            RegisterServer("alarms-a");
+            _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarms-a"), P("serverAlarm", new[] {
+                Alarm("First", "2026-04-01T10:00:00"), Alarm("Second", "2026-04-02T10:00:00"), Alarm("Third", "2026-04-03T10:00:00") }));
+            XElement[] Alarms() => Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "Parameters") == "p" && Text(a, "Message").Length < 7).ToArray();
+            Assert.Equal(new[] { "Third", "Second", "First" }, Alarms().Select(a => Text(a, "Message")));
+
+            string Id(string message) => Text(Alarms().Single(a => Text(a, "Message") == message), "Id");
+            _backEnd.Client("CloseAlarm", P("AlarmID", Id("Second")));
+            Assert.Equal("Done", Text(Alarms().Single(a => Text(a, "Message") == "Second"), "Status"));
+            Assert.Contains(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Done"))), a => Text(a, "Message") == "Second");
+            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Open"))), a => Text(a, "Message") == "Second");
+
+            _backEnd.Client("DeleteAlarm", P("AlarmID", Id("First")));
+            Assert.Equal(new[] { "Third", "Second" }, Alarms().Select(a => Text(a, "Message")));
+        }
+
+        [Fact]
+        public void MissingAlarmIsRefused()
+        {
+            Assert.Contains("does not exist", Assert.Throws<SoapFault>(() => _backEnd.Client("CloseAlarm", P("AlarmID", 9999))).Message);
+            Assert.Throws<SoapFault>(() => _backEnd.Client("DeleteAlarm", P("AlarmID", 9999)));
+        }
+
+        [Fact]
+        public void RemovedGraphTakesItsAlarms()
+        {
+            int serverId = RegisterServer("graph-alarms");
+            var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "Switch");
+            Set(graph, "IsAlarm", "true");
+            Set(graph, "Threshold", 1);
+            SetGraph(graph);
+            var series = D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
+                D("Data", D("DataEntry", new object[] { D("TimeStamp", "2026-06-01T10:00:00"), D("Value", 5) })), D("Name", "Used") })),
+                D("Id", Text(graph, "Id")), D("ServerName", "graph-alarms"), D("TemplateType", "Switch") });
+            _backEnd.Call("DashboardService", "DataUpdates", P("serverName", "graph-alarms"), P("dataStatisticList", series));
+            Assert.Contains(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == Text(graph, "Id"));
+
+            _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", graph.Elements()));
+            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == Text(graph, "Id"));
+        }
+        }
+
+    /// <summary>Templates, from the data a first start stores.</summary>
+    public class TemplateTests : IClassFixture<BackEnd>
+    {
+        readonly BackEnd _backEnd;
+
+        public TemplateTests(BackEnd backEnd)
+        {
+            _backEnd = backEnd;
+            Assert.True(_backEnd.LoginAdmin());
+        }
+
+        XElement[] Graphs(string serverName)
+        {
+            _backEnd.Call("DashboardService", "KeepAlive", P("serverName", serverName), P("liceseSiteId", 5), P("timestamp", DateTime.Now.ToString("o")),
+                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", serverName), D("VirtualPath", "app") }));
+            var serverId = Text(Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == serverName), "Id");
+            return Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).ToArray();
+        }
+
+        int SetGraph(XElement graph) => (int)_backEnd.Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
+
+        XElement[] Templates() => Items(_backEnd.Result("GetAllTemplates")).ToArray();
+
+        XElement AddTemplate(string name, XElement[] graphs) => _backEnd.Result("AddTemplate", P("toAdd", new object[] {
+            D("Description", name + " graphs"), D("DesignCols", 2), D("DesignRows", 2), D("Graphs", graphs.Select(g => new XElement(Data + "UserGraph", g.Elements()))), D("Name", name) }));
+
+        [Fact]
+        public void TemplatesAreAddedFromGraphsListedAndDeleted()
+        {
+            Assert.Contains(Templates(), t => Text(t, "Name") == "Default Template" && Text(t, "SystemTemplate") == "true" && t.Element(Data + "Graphs").Elements().Count() == 10);
+
+            var graphs = Graphs("template-a").Take(3).ToArray();
+            var added = AddTemplate("Three graphs", graphs);
+            var listed = Templates().Single(t => Text(t, "Name") == "Three graphs");
+            Assert.Equal(Text(added, "Id"), Text(listed, "Id"));
+            Assert.Equal(graphs.Select(g => Text(g, "Name")), listed.Element(Data + "Graphs").Elements().Select(g => Text(g, "Name")));
+            Assert.All(listed.Element(Data + "Graphs").Elements(), g => Assert.Equal(Text(added, "Id"), Text(g, "TemplateID")));
+
+            Assert.Contains("already exists", Assert.Throws<SoapFault>(() => AddTemplate("Three graphs", graphs)).Message);
+
+            _backEnd.Client("DeleteTemplate", new XElement(Tempuri + "toDelete", listed.Elements()));
+            Assert.DoesNotContain(Templates(), t => Text(t, "Name") == "Three graphs");
+        }
+
+        [Fact]
+        public void SystemTemplateRefusesChanges()
+        {
+            var system = Templates().Single(t => Text(t, "SystemTemplate") == "true");
+            Assert.Throws<SoapFault>(() => _backEnd.Client("DeleteTemplate", new XElement(Tempuri + "toDelete", system.Elements())));
+
+            var graph = system.Element(Data + "Graphs").Elements().First();
+            Set(graph, "Name", "Changed");
+            Assert.Contains("system template", Assert.Throws<SoapFault>(() => SetGraph(graph)).Message);
+            Assert.Throws<SoapFault>(() => _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", graph.Elements())));
+            Assert.Equal(10, Templates().Single(t => Text(t, "SystemTemplate") == "true").Element(Data + "Graphs").Elements().Count(g => Text(g, "Name") != "Changed"));
+        }
+    }
+}

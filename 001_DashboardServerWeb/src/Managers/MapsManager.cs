@@ -21,7 +21,7 @@ namespace DashboardServer.Web.Managers
     public class MapsManager
     {
         #region private field
-        private const string TILE_RELATIVE_DIR = @"Maps\Tiles";
+        private const string TILE_RELATIVE_DIR = @"Maps/Tiles";
         private const string BACKUP_RELATIVE_DIR = @"Maps\Backup";
         private const string TILE_FILE_NAME_FORMAT = "os_{x}_{y}_{zoom}.png";
         private const int TILE_DIMENSION_WIDTH = 256;

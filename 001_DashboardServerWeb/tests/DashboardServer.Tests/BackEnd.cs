@@ -91,6 +91,8 @@ namespace DashboardServer.Tests
 
         public string Get(string path) => _http.GetStringAsync(Url + path).Result;
 
+        public byte[] GetBytes(string path) => _http.GetByteArrayAsync(Url + path).Result;
+
         public bool Login(string user, string password)
         {
             string json = "{\"userName\":\"" + user + "\",\"password\":\"" + password + "\",\"createPersistentCookie\":false}";

@@ -3,7 +3,6 @@ namespace DashboardClient.DashboardClientService {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="EventType", Namespace="http://dashboard/")]
     public enum EventType : int {
@@ -39,33 +38,6 @@ namespace DashboardClient.DashboardClientService {
         TEST = 9,
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://dashboard/", ConfigurationName="DashboardClientService.DashboardClientService")]
-    public interface DashboardClientService {
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dashboard/DashboardClientService/enumStubRequest", ReplyAction="http://dashboard/DashboardClientService/enumStubResponse")]
-        System.IAsyncResult BeginEnumStub(OutletServerStatus enum1, AlarmState enum2, WoStatus enum3, PanelSide enum4, ScannerPortType enum5, PanelPortStatus enum6, ScannerStatus enum7, SwitchUsage enum8, ConnectType enum9, ScannerPortStatus enum10, GraphType enum11, DeviceType enum12, PassivePortStatus enum13, ServerPortStatus enum14, System.AsyncCallback callback, object asyncState);
-        
-        void EndEnumStub(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dashboard/DashboardClientService/getAllTemplatesRequest", ReplyAction="http://dashboard/DashboardClientService/getAllTemplatesResponse")]
-        System.IAsyncResult BeginGetAllTemplates(System.AsyncCallback callback, object asyncState);
-        
-        System.Collections.ObjectModel.ObservableCollection<Template> EndGetAllTemplates(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dashboard/DashboardClientService/deleteTemplateRequest", ReplyAction="http://dashboard/DashboardClientService/deleteTemplateResponse")]
-        System.IAsyncResult BeginDeleteTemplate(Template toDelete, System.AsyncCallback callback, object asyncState);
-        
-        void EndDeleteTemplate(System.IAsyncResult result);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dashboard/DashboardClientService/addTemplateRequest", ReplyAction="http://dashboard/DashboardClientService/addTemplateResponse")]
-        System.IAsyncResult BeginAddTemplate(Template toAdd, System.AsyncCallback callback, object asyncState);
-        
-        Template EndAddTemplate(System.IAsyncResult result);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class DashboardClientServiceClient : System.ServiceModel.ClientBase<DashboardClientService>, DashboardClientService {
         private partial class DashboardClientServiceClientChannel : System.ServiceModel.ClientBase<DashboardClientService>.ChannelBase<DashboardClientService>, DashboardClientService {
             public System.IAsyncResult BeginEnumStub(OutletServerStatus enum1, AlarmState enum2, WoStatus enum3, PanelSide enum4, ScannerPortType enum5, PanelPortStatus enum6, ScannerStatus enum7, SwitchUsage enum8, ConnectType enum9, ScannerPortStatus enum10, GraphType enum11, DeviceType enum12, PassivePortStatus enum13, ServerPortStatus enum14, System.AsyncCallback callback, object asyncState) {

@@ -751,5 +751,526 @@ namespace DashboardClient.DashboardClientService {
             base.InvokeAsync(this.onBeginDeleteAlarmDelegate, new object[] {
                         AlarmID}, this.onEndDeleteAlarmDelegate, this.onDeleteAlarmCompletedDelegate, userState);
         }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginCloseAlarm(int AlarmID, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginCloseAlarm(AlarmID, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        void DashboardClient.DashboardClientService.DashboardClientService.EndCloseAlarm(System.IAsyncResult result) {
+            base.Channel.EndCloseAlarm(result);
+        }
+        
+        private System.IAsyncResult OnBeginCloseAlarm(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            int AlarmID = ((int)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginCloseAlarm(AlarmID, callback, asyncState);
+        }
+        
+        private object[] OnEndCloseAlarm(System.IAsyncResult result) {
+            ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndCloseAlarm(result);
+            return null;
+        }
+        
+        private void OnCloseAlarmCompleted(object state) {
+            if ((this.CloseAlarmCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.CloseAlarmCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void CloseAlarmAsync(int AlarmID) {
+            this.CloseAlarmAsync(AlarmID, null);
+        }
+        
+        public void CloseAlarmAsync(int AlarmID, object userState) {
+            if ((this.onBeginCloseAlarmDelegate == null)) {
+                this.onBeginCloseAlarmDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginCloseAlarm);
+            }
+            if ((this.onEndCloseAlarmDelegate == null)) {
+                this.onEndCloseAlarmDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndCloseAlarm);
+            }
+            if ((this.onCloseAlarmCompletedDelegate == null)) {
+                this.onCloseAlarmCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCloseAlarmCompleted);
+            }
+            base.InvokeAsync(this.onBeginCloseAlarmDelegate, new object[] {
+                        AlarmID}, this.onEndCloseAlarmDelegate, this.onCloseAlarmCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginGetUserGraphs(int serverId, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetUserGraphs(serverId, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraph> DashboardClient.DashboardClientService.DashboardClientService.EndGetUserGraphs(System.IAsyncResult result) {
+            return base.Channel.EndGetUserGraphs(result);
+        }
+        
+        private System.IAsyncResult OnBeginGetUserGraphs(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            int serverId = ((int)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginGetUserGraphs(serverId, callback, asyncState);
+        }
+        
+        private object[] OnEndGetUserGraphs(System.IAsyncResult result) {
+            System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraph> retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndGetUserGraphs(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnGetUserGraphsCompleted(object state) {
+            if ((this.GetUserGraphsCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.GetUserGraphsCompleted(this, new DashboardClient.DashboardClientService.GetUserGraphsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void GetUserGraphsAsync(int serverId) {
+            this.GetUserGraphsAsync(serverId, null);
+        }
+        
+        public void GetUserGraphsAsync(int serverId, object userState) {
+            if ((this.onBeginGetUserGraphsDelegate == null)) {
+                this.onBeginGetUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginGetUserGraphs);
+            }
+            if ((this.onEndGetUserGraphsDelegate == null)) {
+                this.onEndGetUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndGetUserGraphs);
+            }
+            if ((this.onGetUserGraphsCompletedDelegate == null)) {
+                this.onGetUserGraphsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetUserGraphsCompleted);
+            }
+            base.InvokeAsync(this.onBeginGetUserGraphsDelegate, new object[] {
+                        serverId}, this.onEndGetUserGraphsDelegate, this.onGetUserGraphsCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginSetUserGraphs(DashboardClient.DashboardClientService.UserGraph graph, System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraphValue> values, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginSetUserGraphs(graph, values, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        int DashboardClient.DashboardClientService.DashboardClientService.EndSetUserGraphs(System.IAsyncResult result) {
+            return base.Channel.EndSetUserGraphs(result);
+        }
+        
+        private System.IAsyncResult OnBeginSetUserGraphs(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            DashboardClient.DashboardClientService.UserGraph graph = ((DashboardClient.DashboardClientService.UserGraph)(inValues[0]));
+            System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraphValue> values = ((System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraphValue>)(inValues[1]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginSetUserGraphs(graph, values, callback, asyncState);
+        }
+        
+        private object[] OnEndSetUserGraphs(System.IAsyncResult result) {
+            int retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndSetUserGraphs(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnSetUserGraphsCompleted(object state) {
+            if ((this.SetUserGraphsCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.SetUserGraphsCompleted(this, new DashboardClient.DashboardClientService.SetUserGraphsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void SetUserGraphsAsync(DashboardClient.DashboardClientService.UserGraph graph, System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraphValue> values) {
+            this.SetUserGraphsAsync(graph, values, null);
+        }
+        
+        public void SetUserGraphsAsync(DashboardClient.DashboardClientService.UserGraph graph, System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserGraphValue> values, object userState) {
+            if ((this.onBeginSetUserGraphsDelegate == null)) {
+                this.onBeginSetUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginSetUserGraphs);
+            }
+            if ((this.onEndSetUserGraphsDelegate == null)) {
+                this.onEndSetUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndSetUserGraphs);
+            }
+            if ((this.onSetUserGraphsCompletedDelegate == null)) {
+                this.onSetUserGraphsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnSetUserGraphsCompleted);
+            }
+            base.InvokeAsync(this.onBeginSetUserGraphsDelegate, new object[] {
+                        graph, values}, this.onEndSetUserGraphsDelegate, this.onSetUserGraphsCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginRemoveUserGraphs(DashboardClient.DashboardClientService.UserGraph graph, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginRemoveUserGraphs(graph, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        void DashboardClient.DashboardClientService.DashboardClientService.EndRemoveUserGraphs(System.IAsyncResult result) {
+            base.Channel.EndRemoveUserGraphs(result);
+        }
+        
+        private System.IAsyncResult OnBeginRemoveUserGraphs(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            DashboardClient.DashboardClientService.UserGraph graph = ((DashboardClient.DashboardClientService.UserGraph)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginRemoveUserGraphs(graph, callback, asyncState);
+        }
+        
+        private object[] OnEndRemoveUserGraphs(System.IAsyncResult result) {
+            ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndRemoveUserGraphs(result);
+            return null;
+        }
+        
+        private void OnRemoveUserGraphsCompleted(object state) {
+            if ((this.RemoveUserGraphsCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.RemoveUserGraphsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void RemoveUserGraphsAsync(DashboardClient.DashboardClientService.UserGraph graph) {
+            this.RemoveUserGraphsAsync(graph, null);
+        }
+        
+        public void RemoveUserGraphsAsync(DashboardClient.DashboardClientService.UserGraph graph, object userState) {
+            if ((this.onBeginRemoveUserGraphsDelegate == null)) {
+                this.onBeginRemoveUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginRemoveUserGraphs);
+            }
+            if ((this.onEndRemoveUserGraphsDelegate == null)) {
+                this.onEndRemoveUserGraphsDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndRemoveUserGraphs);
+            }
+            if ((this.onRemoveUserGraphsCompletedDelegate == null)) {
+                this.onRemoveUserGraphsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnRemoveUserGraphsCompleted);
+            }
+            base.InvokeAsync(this.onBeginRemoveUserGraphsDelegate, new object[] {
+                        graph}, this.onEndRemoveUserGraphsDelegate, this.onRemoveUserGraphsCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginCheckPassword(int userID, string pass, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginCheckPassword(userID, pass, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        bool DashboardClient.DashboardClientService.DashboardClientService.EndCheckPassword(System.IAsyncResult result) {
+            return base.Channel.EndCheckPassword(result);
+        }
+        
+        private System.IAsyncResult OnBeginCheckPassword(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            int userID = ((int)(inValues[0]));
+            string pass = ((string)(inValues[1]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginCheckPassword(userID, pass, callback, asyncState);
+        }
+        
+        private object[] OnEndCheckPassword(System.IAsyncResult result) {
+            bool retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndCheckPassword(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnCheckPasswordCompleted(object state) {
+            if ((this.CheckPasswordCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.CheckPasswordCompleted(this, new DashboardClient.DashboardClientService.CheckPasswordCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void CheckPasswordAsync(int userID, string pass) {
+            this.CheckPasswordAsync(userID, pass, null);
+        }
+        
+        public void CheckPasswordAsync(int userID, string pass, object userState) {
+            if ((this.onBeginCheckPasswordDelegate == null)) {
+                this.onBeginCheckPasswordDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginCheckPassword);
+            }
+            if ((this.onEndCheckPasswordDelegate == null)) {
+                this.onEndCheckPasswordDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndCheckPassword);
+            }
+            if ((this.onCheckPasswordCompletedDelegate == null)) {
+                this.onCheckPasswordCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCheckPasswordCompleted);
+            }
+            base.InvokeAsync(this.onBeginCheckPasswordDelegate, new object[] {
+                        userID, pass}, this.onEndCheckPasswordDelegate, this.onCheckPasswordCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginChangePassword(int userID, string pass, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginChangePassword(userID, pass, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        void DashboardClient.DashboardClientService.DashboardClientService.EndChangePassword(System.IAsyncResult result) {
+            base.Channel.EndChangePassword(result);
+        }
+        
+        private System.IAsyncResult OnBeginChangePassword(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            int userID = ((int)(inValues[0]));
+            string pass = ((string)(inValues[1]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginChangePassword(userID, pass, callback, asyncState);
+        }
+        
+        private object[] OnEndChangePassword(System.IAsyncResult result) {
+            ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndChangePassword(result);
+            return null;
+        }
+        
+        private void OnChangePasswordCompleted(object state) {
+            if ((this.ChangePasswordCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.ChangePasswordCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void ChangePasswordAsync(int userID, string pass) {
+            this.ChangePasswordAsync(userID, pass, null);
+        }
+        
+        public void ChangePasswordAsync(int userID, string pass, object userState) {
+            if ((this.onBeginChangePasswordDelegate == null)) {
+                this.onBeginChangePasswordDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginChangePassword);
+            }
+            if ((this.onEndChangePasswordDelegate == null)) {
+                this.onEndChangePasswordDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndChangePassword);
+            }
+            if ((this.onChangePasswordCompletedDelegate == null)) {
+                this.onChangePasswordCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnChangePasswordCompleted);
+            }
+            base.InvokeAsync(this.onBeginChangePasswordDelegate, new object[] {
+                        userID, pass}, this.onEndChangePasswordDelegate, this.onChangePasswordCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginGetAllUsers(System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetAllUsers(callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserData> DashboardClient.DashboardClientService.DashboardClientService.EndGetAllUsers(System.IAsyncResult result) {
+            return base.Channel.EndGetAllUsers(result);
+        }
+        
+        private System.IAsyncResult OnBeginGetAllUsers(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginGetAllUsers(callback, asyncState);
+        }
+        
+        private object[] OnEndGetAllUsers(System.IAsyncResult result) {
+            System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.UserData> retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndGetAllUsers(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnGetAllUsersCompleted(object state) {
+            if ((this.GetAllUsersCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.GetAllUsersCompleted(this, new DashboardClient.DashboardClientService.GetAllUsersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void GetAllUsersAsync() {
+            this.GetAllUsersAsync(null);
+        }
+        
+        public void GetAllUsersAsync(object userState) {
+            if ((this.onBeginGetAllUsersDelegate == null)) {
+                this.onBeginGetAllUsersDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginGetAllUsers);
+            }
+            if ((this.onEndGetAllUsersDelegate == null)) {
+                this.onEndGetAllUsersDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndGetAllUsers);
+            }
+            if ((this.onGetAllUsersCompletedDelegate == null)) {
+                this.onGetAllUsersCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetAllUsersCompleted);
+            }
+            base.InvokeAsync(this.onBeginGetAllUsersDelegate, null, this.onEndGetAllUsersDelegate, this.onGetAllUsersCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginGetUsersPermissionsGroup(System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetUsersPermissionsGroup(callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.PermissionGroup> DashboardClient.DashboardClientService.DashboardClientService.EndGetUsersPermissionsGroup(System.IAsyncResult result) {
+            return base.Channel.EndGetUsersPermissionsGroup(result);
+        }
+        
+        private System.IAsyncResult OnBeginGetUsersPermissionsGroup(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginGetUsersPermissionsGroup(callback, asyncState);
+        }
+        
+        private object[] OnEndGetUsersPermissionsGroup(System.IAsyncResult result) {
+            System.Collections.ObjectModel.ObservableCollection<DashboardClient.DashboardClientService.PermissionGroup> retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndGetUsersPermissionsGroup(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnGetUsersPermissionsGroupCompleted(object state) {
+            if ((this.GetUsersPermissionsGroupCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.GetUsersPermissionsGroupCompleted(this, new DashboardClient.DashboardClientService.GetUsersPermissionsGroupCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void GetUsersPermissionsGroupAsync() {
+            this.GetUsersPermissionsGroupAsync(null);
+        }
+        
+        public void GetUsersPermissionsGroupAsync(object userState) {
+            if ((this.onBeginGetUsersPermissionsGroupDelegate == null)) {
+                this.onBeginGetUsersPermissionsGroupDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginGetUsersPermissionsGroup);
+            }
+            if ((this.onEndGetUsersPermissionsGroupDelegate == null)) {
+                this.onEndGetUsersPermissionsGroupDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndGetUsersPermissionsGroup);
+            }
+            if ((this.onGetUsersPermissionsGroupCompletedDelegate == null)) {
+                this.onGetUsersPermissionsGroupCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetUsersPermissionsGroupCompleted);
+            }
+            base.InvokeAsync(this.onBeginGetUsersPermissionsGroupDelegate, null, this.onEndGetUsersPermissionsGroupDelegate, this.onGetUsersPermissionsGroupCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginDeleteUser(DashboardClient.DashboardClientService.UserData User, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginDeleteUser(User, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        void DashboardClient.DashboardClientService.DashboardClientService.EndDeleteUser(System.IAsyncResult result) {
+            base.Channel.EndDeleteUser(result);
+        }
+        
+        private System.IAsyncResult OnBeginDeleteUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            DashboardClient.DashboardClientService.UserData User = ((DashboardClient.DashboardClientService.UserData)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginDeleteUser(User, callback, asyncState);
+        }
+        
+        private object[] OnEndDeleteUser(System.IAsyncResult result) {
+            ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndDeleteUser(result);
+            return null;
+        }
+        
+        private void OnDeleteUserCompleted(object state) {
+            if ((this.DeleteUserCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.DeleteUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void DeleteUserAsync(DashboardClient.DashboardClientService.UserData User) {
+            this.DeleteUserAsync(User, null);
+        }
+        
+        public void DeleteUserAsync(DashboardClient.DashboardClientService.UserData User, object userState) {
+            if ((this.onBeginDeleteUserDelegate == null)) {
+                this.onBeginDeleteUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginDeleteUser);
+            }
+            if ((this.onEndDeleteUserDelegate == null)) {
+                this.onEndDeleteUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndDeleteUser);
+            }
+            if ((this.onDeleteUserCompletedDelegate == null)) {
+                this.onDeleteUserCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnDeleteUserCompleted);
+            }
+            base.InvokeAsync(this.onBeginDeleteUserDelegate, new object[] {
+                        User}, this.onEndDeleteUserDelegate, this.onDeleteUserCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginAddUser(DashboardClient.DashboardClientService.UserData addUser, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginAddUser(addUser, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        int DashboardClient.DashboardClientService.DashboardClientService.EndAddUser(System.IAsyncResult result) {
+            return base.Channel.EndAddUser(result);
+        }
+        
+        private System.IAsyncResult OnBeginAddUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            DashboardClient.DashboardClientService.UserData addUser = ((DashboardClient.DashboardClientService.UserData)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginAddUser(addUser, callback, asyncState);
+        }
+        
+        private object[] OnEndAddUser(System.IAsyncResult result) {
+            int retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndAddUser(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnAddUserCompleted(object state) {
+            if ((this.AddUserCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.AddUserCompleted(this, new DashboardClient.DashboardClientService.AddUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void AddUserAsync(DashboardClient.DashboardClientService.UserData addUser) {
+            this.AddUserAsync(addUser, null);
+        }
+        
+        public void AddUserAsync(DashboardClient.DashboardClientService.UserData addUser, object userState) {
+            if ((this.onBeginAddUserDelegate == null)) {
+                this.onBeginAddUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginAddUser);
+            }
+            if ((this.onEndAddUserDelegate == null)) {
+                this.onEndAddUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndAddUser);
+            }
+            if ((this.onAddUserCompletedDelegate == null)) {
+                this.onAddUserCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnAddUserCompleted);
+            }
+            base.InvokeAsync(this.onBeginAddUserDelegate, new object[] {
+                        addUser}, this.onEndAddUserDelegate, this.onAddUserCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginUpdateUser(DashboardClient.DashboardClientService.UserData updateUser, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginUpdateUser(updateUser, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        void DashboardClient.DashboardClientService.DashboardClientService.EndUpdateUser(System.IAsyncResult result) {
+            base.Channel.EndUpdateUser(result);
+        }
+        
+        private System.IAsyncResult OnBeginUpdateUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            DashboardClient.DashboardClientService.UserData updateUser = ((DashboardClient.DashboardClientService.UserData)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginUpdateUser(updateUser, callback, asyncState);
+        }
+        
+        private object[] OnEndUpdateUser(System.IAsyncResult result) {
+            ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndUpdateUser(result);
+            return null;
+        }
+        
+        private void OnUpdateUserCompleted(object state) {
+            if ((this.UpdateUserCompleted != null)) {
+                System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.InvokeAsyncCompletedEventArgs)(state));
+                this.UpdateUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void UpdateUserAsync(DashboardClient.DashboardClientService.UserData updateUser) {
+            this.UpdateUserAsync(updateUser, null);
+        }
+        
+        public void UpdateUserAsync(DashboardClient.DashboardClientService.UserData updateUser, object userState) {
+            if ((this.onBeginUpdateUserDelegate == null)) {
+                this.onBeginUpdateUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.BeginOperationDelegate(this.OnBeginUpdateUser);
+            }
+            if ((this.onEndUpdateUserDelegate == null)) {
+                this.onEndUpdateUserDelegate = new System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>.EndOperationDelegate(this.OnEndUpdateUser);
+            }
+            if ((this.onUpdateUserCompletedDelegate == null)) {
+                this.onUpdateUserCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnUpdateUserCompleted);
+            }
+            base.InvokeAsync(this.onBeginUpdateUserDelegate, new object[] {
+                        updateUser}, this.onEndUpdateUserDelegate, this.onUpdateUserCompletedDelegate, userState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult DashboardClient.DashboardClientService.DashboardClientService.BeginGetUser(string Username, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetUser(Username, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        DashboardClient.DashboardClientService.UserData DashboardClient.DashboardClientService.DashboardClientService.EndGetUser(System.IAsyncResult result) {
+            return base.Channel.EndGetUser(result);
+        }
+        
+        private System.IAsyncResult OnBeginGetUser(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            string Username = ((string)(inValues[0]));
+            return ((DashboardClient.DashboardClientService.DashboardClientService)(this)).BeginGetUser(Username, callback, asyncState);
+        }
+        
+        private object[] OnEndGetUser(System.IAsyncResult result) {
+            DashboardClient.DashboardClientService.UserData retVal = ((DashboardClient.DashboardClientService.DashboardClientService)(this)).EndGetUser(result);
+            return new object[] {
+                    retVal};
+        }
     }
 }

@@ -4,8 +4,6 @@ namespace DashboardClient.DashboardClientService {
     /// <summary>
     /// Service Client
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class DashboardClientServiceClient : System.ServiceModel.ClientBase<DashboardClient.DashboardClientService.DashboardClientService>, DashboardClient.DashboardClientService.DashboardClientService {
         
         private object[] OnEndGetAllTemplates(System.IAsyncResult result) {
@@ -15,9 +13,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         private void OnGetAllTemplatesCompleted(object state) {
-            if ((this.jb != null)) {
+            if ((this.GetAllTemplatesCompleted != null)) {
                 DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs e = ((DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs)(state));
-                this.jb(this, new DashboardClient.DashboardClientService.GetAllTemplatesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.GetAllTemplatesCompleted(this, new DashboardClient.DashboardClientService.GetAllTemplatesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -59,9 +57,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         private void OnDeleteTemplateCompleted(object state) {
-            if ((this.jc != null)) {
+            if ((this.DeleteTemplateCompleted != null)) {
                 DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs e = ((DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs)(state));
-                this.jc(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.DeleteTemplateCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -105,9 +103,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         private void OnAddTemplateCompleted(object state) {
-            if ((this.jd != null)) {
+            if ((this.AddTemplateCompleted != null)) {
                 DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs e = ((DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs)(state));
-                this.jd(this, new DashboardClient.DashboardClientService.AddTemplateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.AddTemplateCompleted(this, new DashboardClient.DashboardClientService.AddTemplateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -139,9 +137,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         private void OnOpenCompleted(object state) {
-            if ((this.je != null)) {
+            if ((this.OpenCompleted != null)) {
                 DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs e = ((DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs)(state));
-                this.je(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.OpenCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -172,9 +170,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         private void OnCloseCompleted(object state) {
-            if ((this.jf != null)) {
+            if ((this.CloseCompleted != null)) {
                 DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs e = ((DashboardClient.DashboardClientService.DashboardClientServiceClient.InvokeAsyncCompletedEventArgs)(state));
-                this.jf(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.CloseCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -4,7 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using DashboardClient.Controls;
-using DashboardClient.Controls.MenuItems;
 using DashboardClient.DashboardClientService;
 using DashboardClient.UserObjects;
 using CommonControlLib.UserControls;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using DashboardClient.Controls;
 using DashboardClient.DashboardClientService;
-using DashboardClient.Resources.Labels;
 using DashboardClient.Utility;
 using Telerik.Windows.Controls;
 using SaveChangesDialog = CommonControlLib.MessageBoxWindow;

@@ -183,6 +183,14 @@ namespace DashboardClient.AdministrationPages
                     radioButton.Tag = new Size(4, 3);
             }
         }
+        /// <summary>
+        /// Offers to save the page's unsaved changes, as the main page does when leaving a page.
+        /// </summary>
+        private void CheckSaveChanges()
+        {
+            MainPage.Current.CheckSaveChanges(this, null);
+        }
+
         protected override void OnNavigatingFrom(System.Windows.Navigation.NavigatingCancelEventArgs e)
         {
             CheckSaveChanges();

@@ -44,7 +44,15 @@ namespace DashboardClient.AdministrationPages
       // drops any selection.
       LicenseController.Instance.Licenses.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Licenses_CollectionChanged);
       LicenseController.Instance.LicenseUpdated += new EventHandler<LicenseEventArgs>(Instance_LicenseUpdated);
-      UserControls.LocalizedStrings.Instance.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
+      CommonControlLib.UserControls.LocalizedStrings.Instance.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
+    }
+
+    /// <summary>
+    /// The table's captions come from the resources, so it is rebuilt in the new language.
+    /// </summary>
+    void LocalizedStrings_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+      InitTable();
     }
 
     void Instance_LicenseUpdated(object sender, LicenseEventArgs e)

@@ -49,6 +49,18 @@ namespace DashboardClient.Controls
         }
         #endregion Constructors 
 
+        /// <summary>
+        /// The site to add: the coordinates as bound and the name as typed.
+        /// </summary>
+        internal Site Site
+        {
+            get
+            {
+                _site.Name = _txtSiteName.Text;
+                return _site;
+            }
+        }
+
         #region Methods (2) 
 
         // Private Methods (2) 

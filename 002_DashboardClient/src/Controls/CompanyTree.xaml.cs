@@ -114,7 +114,7 @@ namespace DashboardClient.Controls
 
             // Selecting the server whose name matches the open dashboard on the dashboard page is
             // ignored, so no save prompt or reload happens for it.
-            if (PropertiesHelper.BasePage.CurrentPage is DashboardPage && e.AddedItems[0] is Server && (e.AddedItems[0] as Server).Name == ServerController.Instance.SelectedDashboard.Name)
+            if (DashboardClient.BasePage.CurrentPage is DashboardPage && e.AddedItems[0] is Server && (e.AddedItems[0] as Server).Name == ServerController.Instance.SelectedDashboard.Name)
                 return;
 
             CheckSaveChanges(BasePage.CurrentPage as ISaveChanges, delegate(bool navigate)

@@ -15,9 +15,6 @@ using CommonControlLib;
 using PropertiesHelper.Resources.Strings;
 using DashboardClient.Model;
 using DashboardClient.DashboardClientService;
-using DashboardClient.Controls.ObjectsEditor.EditObjectWindow;
-using DashboardClient.Controls.ObjectsEditor;
-using DashboardClient.Controls.Helpers;
 
 namespace DashboardClient.Controls
 {
@@ -233,7 +230,7 @@ namespace DashboardClient.Controls
                 }
                 else if (Convert.ToInt32(item.Tag) == 0 || Convert.ToInt32(item.Tag) == 1)
                 {
-                    if (DashboardPage.Current.DashboardMonitor.CurrentMode == DashboardCurrentMode.Alarms)
+                    if ((DashboardCurrentMode)DashboardPage.Current.DashboardMonitor.CurrentMode == DashboardCurrentMode.Alarms)
                         item.Visibility = Visibility.Collapsed;
                     else
                     {

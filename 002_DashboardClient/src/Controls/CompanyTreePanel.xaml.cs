@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using DashboardClient.UserObjects;
-using DashboardClient.UserControls;
 using DashboardClient.DashboardClientService;
 using DashboardClient.Pages;
 using CommonControlLib;

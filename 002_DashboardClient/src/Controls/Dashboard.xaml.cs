@@ -11,7 +11,6 @@ using System.Windows.Threading;
 using DashboardClient.UserObjects;
 using DashboardClient.DashboardClientService;
 using CommonControlLib.UserControls;
-using DashboardClient.Animations;
 using System.Collections.ObjectModel;
 using DashboardClient.DashboardClientEvents;
 

@@ -13,6 +13,8 @@ using CommonControlLib;
 
 namespace DashboardClient.Controls
 {
+    public delegate void GraphsChangedEventHandler(object sender, GraphsChangedEventArgs e);
+
     public class GraphsChangedEventArgs : EventArgs
     {
     }

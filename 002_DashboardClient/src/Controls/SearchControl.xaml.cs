@@ -8,6 +8,7 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Text;
 using CommonControlLib;
+using CommonControlLib.UserControls;
 using DashboardClient.Model;
 using DashboardClient.DashboardClientService;
 

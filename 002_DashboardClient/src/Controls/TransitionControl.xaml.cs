@@ -213,7 +213,7 @@ namespace DashboardClient.Controls
             int numOfRows = DashboardClient.UserObjects.ConfigController.Config.NumOfRows;
             int numOfCols = DashboardClient.UserObjects.ConfigController.Config.NumOfCols;
 
-            if (DashboardClient.Dashboard.Current.CurrentMode == ViewMode.Double)
+            if (DashboardClient.Controls.Dashboard.Current.CurrentMode == ViewMode.Double)
             {
                 numOfRows = DashboardClient.UserObjects.ConfigController.Config.NumOfCols;
                 numOfCols = DashboardClient.UserObjects.ConfigController.Config.NumOfRows;
@@ -237,7 +237,7 @@ namespace DashboardClient.Controls
             int numOfRows = DashboardClient.UserObjects.ConfigController.Config.NumOfRows;
             int numOfCols = DashboardClient.UserObjects.ConfigController.Config.NumOfCols;
 
-            if (DashboardClient.Dashboard.Current.CurrentMode == ViewMode.Double)
+            if (DashboardClient.Controls.Dashboard.Current.CurrentMode == ViewMode.Double)
             {
                 numOfRows = DashboardClient.UserObjects.ConfigController.Config.NumOfCols;
                 numOfCols = DashboardClient.UserObjects.ConfigController.Config.NumOfRows;

@@ -7,7 +7,7 @@ namespace DashboardClient.DashboardClientService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Site", Namespace="http://schemas.datacontract.org/2004/07/DashboardServer.Web.DataObjects")]
-    public class Site : DashboardClient.DashboardClientService.SupportChanges, DashboardClient.Model.Comunication.ISupportChildrenChanges {
+    public class Site : DashboardClient.DashboardClientService.SupportChanges, DashboardClient.DashboardClientService.ISupportChildrenChanges {
         
         private bool _isSelected;
         

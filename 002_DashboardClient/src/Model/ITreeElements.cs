@@ -13,9 +13,8 @@ namespace DashboardClient.Model
     /// Adapters that let companies, sites, servers, graphs, maps and alarms appear as uniform tree
     /// nodes.
     /// </summary>
-    public class ITreeElements
+    namespace ITreeElements
     {
-        public ITreeElements() { }
 
         #region ITreeElement
 
@@ -67,7 +66,7 @@ namespace DashboardClient.Model
             {
                 this.Id = graph.Id;
                 this.Name = graph.Name;
-                this.ElementType = TreeElementType.Server;
+                this.ElementType = TreeElementType.Graph;
                 this.BindingChildren = null;
             }
 

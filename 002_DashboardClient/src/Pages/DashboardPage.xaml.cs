@@ -9,7 +9,6 @@ using DashboardClient.Controls;
 using DashboardClient.DashboardClientService;
 using DashboardClient.UserObjects;
 using Telerik.Windows.Controls;
-using DashboardClient.DashboardClientHelper;
 using CommonControlLib.SecurityManager;
 using PropertiesHelper.Resources.Messages;
 

@@ -7,7 +7,6 @@ using DashboardClient.UserObjects;
 using CommonControlLib.UserControls;
 using DashboardClient.DashboardClientService;
 using DashboardClient.Controls;
-using DashboardClient.Common;
 using System.Xml.Serialization;
 using Telerik.Windows.Controls;
 using PropertiesHelper;

@@ -7,7 +7,6 @@ using System.Linq;
 using DashboardClient.DashboardClientService;
 using DashboardClient.Controls;
 using DashboardClient.DataService;
-using DashboardClient.Controls.OfflineTileMapSource;
 using DashboardClient.UserObjects;
 using PropertiesHelper;
 using Telerik.Windows.Controls.Map;
@@ -22,7 +21,6 @@ using System.Windows.Threading;
 using PropertiesHelper.Resources.Messages;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
-using DashboardClient.Localization;
 
 namespace DashboardClient.Pages
 {

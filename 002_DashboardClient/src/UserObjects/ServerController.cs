@@ -8,7 +8,6 @@ using DashboardClient.DashboardClientService;
 using DashboardClient.Model.ITreeElements;
 using DashboardClient.Pages;
 using Telerik.Windows.Controls;
-using DashboardClient.CommonCode;
 using CommonControlLib;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using CommonControlLib;
 using CommonControlLib.Brands;
 using DashboardClient.DashboardClientService;
-using DashboardClient.Resources;
 using PropertiesHelper;
 
 namespace DashboardClient.Windows

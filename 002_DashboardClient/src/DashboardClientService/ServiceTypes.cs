@@ -239,6 +239,29 @@ namespace DashboardClient.DashboardClientService {
             }
         }
         
+        /// <summary>
+        /// The names to pick the first and second category from, as the graphs table lists them.
+        /// </summary>
+        public List<string> Category1Values {
+            get { return GetCategoryValues(Category1); }
+        }
+        
+        public List<string> Category2Values {
+            get { return GetCategoryValues(Category2); }
+        }
+        
+        private static List<string> GetCategoryValues(GraphCategory category) {
+            switch (category) {
+                case GraphCategory.PanelSide:
+                    return PropertiesHelper.Helper.GetEnumDescriptions(PanelSide.Front);
+                case GraphCategory.ConnectType:
+                    return PropertiesHelper.Helper.GetEnumDescriptions(ConnectType.CrossConnect);
+                case GraphCategory.ScannerPortType:
+                    return PropertiesHelper.Helper.GetEnumDescriptions(ScannerPortType.Both);
+            }
+            return new List<string>();
+        }
+        
         public Enum SelectedCategory1 { get; set; }
         
         public Enum SelectedCategory2 { get; set; }

@@ -122,7 +122,21 @@ namespace DashboardServer.Tests
 
         public XElement Result(string operation, params object[] parameters) => Client(operation, parameters).Element(Tempuri + operation + "Result");
 
-        public XElement Site(string service, string operation, params object[] parameters) => Call("DashboardService", operation, parameters);
+        /// <summary>A site server's KeepAlive; without details it reports only its WAN name and path.</summary>
+        public XElement KeepAlive(string serverName, int licenseSite, DateTime timestamp, string status = "New", params XElement[] details) =>
+            Call("DashboardService", "KeepAlive", P("serverName", serverName), P("liceseSiteId", licenseSite), P("timestamp", timestamp.ToString("o")),
+                P("connKey", "key"), P("status", status), P("serverParams", details.Length > 0 ? details : new[] { D("ServerWanName", "wan." + serverName), D("VirtualPath", "app") }));
+
+        /// <summary>Registers a site server by its first KeepAlive and returns its Id.</summary>
+        public int RegisterServer(string serverName, int licenseSite)
+        {
+            KeepAlive(serverName, licenseSite, DateTime.Now);
+            return (int)Items(Result("GetServers")).Single(s => Text(s, "ServerName") == serverName).Element(Data + "Id");
+        }
+
+        /// <summary>Stores a user graph the back end sent, with its values, and returns its Id.</summary>
+        public int SetUserGraph(XElement graph) =>
+            (int)Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
 
         /// <summary>A parameter of the operation, in the tempuri namespace.</summary>
         public static XElement P(string name, object value) => new XElement(Tempuri + name, value);

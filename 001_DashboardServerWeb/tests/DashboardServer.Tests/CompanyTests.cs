@@ -22,13 +22,6 @@ namespace DashboardServer.Tests
 
         XElement AddSite(string name, double latitude = 32, double longitude = 35) => _backEnd.Result("AddSite", SiteParam("addSite", 0, name, latitude, longitude));
 
-        int RegisterServer(string name)
-        {
-            _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", 5), P("timestamp", DateTime.Now.ToString("o")),
-                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", name), D("VirtualPath", "app") }));
-            return (int)Servers().Single(s => Text(s, "ServerName") == name).Element(Data + "Id");
-        }
-
         XElement[] Servers() => Items(_backEnd.Result("GetServers")).ToArray();
 
         XElement ServerById(int id) => Servers().Single(s => (int)s.Element(Data + "Id") == id);
@@ -76,7 +69,7 @@ namespace DashboardServer.Tests
         public void ServersMoveBetweenSitesAndAreReordered()
         {
             int target = (int)AddSite("Servers").Element(Data + "Id");
-            int a = RegisterServer("move-a"), b = RegisterServer("move-b");
+            int a = _backEnd.RegisterServer("move-a", 5), b = _backEnd.RegisterServer("move-b", 5);
             _backEnd.Client("SetServerToSite", P("serverID", a), P("SiteID", target));
             _backEnd.Client("SetServerToSite", P("serverID", b), P("SiteID", target));
             Assert.Equal(new[] { (target, 1), (target, 2) }, new[] { a, b }.Select(id => ((int)ServerById(id).Element(Data + "SiteID"), (int)ServerById(id).Element(Data + "Order"))));
@@ -90,7 +83,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void UpdateServerChangesDetailsButRefusesAnOrderChange()
         {
-            int id = RegisterServer("update-a");
+            int id = _backEnd.RegisterServer("update-a", 5);
             var server = ServerById(id);
             Set(server, "City", "Eilat");
             _backEnd.Client("UpdateServer", ServerParam("updateServer", server));
@@ -104,7 +97,7 @@ namespace DashboardServer.Tests
         public void DeletedServerTakesItsGraphsAndDeletedSiteLeavesItsServersInTheDefaultSite()
         {
             int site = (int)AddSite("Doomed").Element(Data + "Id");
-            int kept = RegisterServer("delete-kept"), gone = RegisterServer("delete-gone");
+            int kept = _backEnd.RegisterServer("delete-kept", 5), gone = _backEnd.RegisterServer("delete-gone", 5);
             _backEnd.Client("SetServerToSite", P("serverID", kept), P("SiteID", site));
 
             _backEnd.Client("DeleteServer", ServerParam("deleteSrv", ServerById(gone)));

@@ -17,16 +17,7 @@ namespace DashboardServer.Tests
             Assert.True(_backEnd.LoginAdmin());
         }
 
-        int RegisterServer(string name)
-        {
-            _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", LicensedBackEnd.LicenseSite), P("timestamp", DateTime.Now.ToString("o")),
-                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", name), D("VirtualPath", "app") }));
-            return (int)Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == name).Element(Data + "Id");
-        }
-
         XElement[] Graphs(int serverId) => Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).ToArray();
-
-        int SetGraph(XElement graph) => (int)_backEnd.Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
 
         static string[] ValueNames(XElement graph) => graph.Element(Data + "Values").Elements().Select(v => Text(v, "Name")).ToArray();
 
@@ -46,13 +37,13 @@ namespace DashboardServer.Tests
         [Fact]
         public void GraphsAreAddedChangedAndRemoved()
         {
-            int serverId = RegisterServer("graphs-a");
+            int serverId = _backEnd.RegisterServer("graphs-a", LicensedBackEnd.LicenseSite);
             var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "ScannerPort");
             Set(graph, "Id", -1);
             Set(graph, "Name", "Second scanner ports");
             Set(graph, "LocationNum", 11);
             graph.Element(Data + "Values").ReplaceNodes(Value("Missing", "ScannerPortStatus"), Value("Patched", "ScannerPortStatus"));
-            int id = SetGraph(graph);
+            int id = _backEnd.SetUserGraph(graph);
 
             var added = Graphs(serverId).Single(g => Text(g, "Id") == id.ToString());
             Assert.Equal(11, Graphs(serverId).Length);
@@ -62,7 +53,7 @@ namespace DashboardServer.Tests
             // The value that stays keeps its place; the one removed goes.
             Set(added, "Name", "Renamed");
             added.Element(Data + "Values").ReplaceNodes(Value("Patched", "ScannerPortStatus"), Value("Unscanned", "ScannerPortStatus"));
-            SetGraph(added);
+            _backEnd.SetUserGraph(added);
             var changed = Graphs(serverId).Single(g => Text(g, "Id") == id.ToString());
             Assert.Equal("Renamed", Text(changed, "Name"));
             Assert.Equal(new[] { "Patched", "Unscanned" }, ValueNames(changed));
@@ -78,7 +69,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void AlarmsAreListedClosedAndDeleted()
         {
-            RegisterServer("alarms-a");
+            _backEnd.RegisterServer("alarms-a", LicensedBackEnd.LicenseSite);
             _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarms-a"), P("serverAlarm", new[] {
                 Alarm("First", "2026-04-01T10:00:00"), Alarm("Second", "2026-04-02T10:00:00"), Alarm("Third", "2026-04-03T10:00:00") }));
             XElement[] Alarms() => Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "Parameters") == "p" && Text(a, "Message").Length < 7).ToArray();
@@ -104,11 +95,11 @@ namespace DashboardServer.Tests
         [Fact]
         public void RemovedGraphTakesItsAlarms()
         {
-            int serverId = RegisterServer("graph-alarms");
+            int serverId = _backEnd.RegisterServer("graph-alarms", LicensedBackEnd.LicenseSite);
             var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "Switch");
             Set(graph, "IsAlarm", "true");
             Set(graph, "Threshold", 1);
-            SetGraph(graph);
+            _backEnd.SetUserGraph(graph);
             var series = D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
                 D("Data", D("DataEntry", new object[] { D("TimeStamp", "2026-06-01T10:00:00"), D("Value", 5) })), D("Name", "Used") })),
                 D("Id", Text(graph, "Id")), D("ServerName", "graph-alarms"), D("TemplateType", "Switch") });
@@ -131,15 +122,7 @@ namespace DashboardServer.Tests
             Assert.True(_backEnd.LoginAdmin());
         }
 
-        XElement[] Graphs(string serverName)
-        {
-            _backEnd.Call("DashboardService", "KeepAlive", P("serverName", serverName), P("liceseSiteId", 5), P("timestamp", DateTime.Now.ToString("o")),
-                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", serverName), D("VirtualPath", "app") }));
-            var serverId = Text(Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == serverName), "Id");
-            return Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).ToArray();
-        }
-
-        int SetGraph(XElement graph) => (int)_backEnd.Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
+        XElement[] Graphs(string serverName) => Items(_backEnd.Result("GetUserGraphs", P("serverId", _backEnd.RegisterServer(serverName, 5)))).ToArray();
 
         XElement[] Templates() => Items(_backEnd.Result("GetAllTemplates")).ToArray();
 
@@ -172,7 +155,7 @@ namespace DashboardServer.Tests
 
             var graph = system.Element(Data + "Graphs").Elements().First();
             Set(graph, "Name", "Changed");
-            Assert.Contains("system template", Assert.Throws<SoapFault>(() => SetGraph(graph)).Message);
+            Assert.Contains("system template", Assert.Throws<SoapFault>(() => _backEnd.SetUserGraph(graph)).Message);
             Assert.Throws<SoapFault>(() => _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", graph.Elements())));
             Assert.Equal(10, Templates().Single(t => Text(t, "SystemTemplate") == "true").Element(Data + "Graphs").Elements().Count(g => Text(g, "Name") != "Changed"));
         }

@@ -17,12 +17,7 @@ namespace DashboardServer.Tests
             Assert.True(_backEnd.LoginAdmin());
         }
 
-        string KeepAlive(string name, int licenseSite)
-        {
-            var answer = _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", licenseSite), P("timestamp", DateTime.Now.AddYears(1).ToString("o")),
-                P("connKey", "key"), P("status", "New"), P("serverParams", new object[] { D("ServerWanName", name), D("VirtualPath", "app") }));
-            return (string)answer.Element(Tempuri + "status");
-        }
+        string KeepAlive(string name, int licenseSite) => (string)_backEnd.KeepAlive(name, licenseSite, DateTime.Now.AddYears(1)).Element(Tempuri + "status");
 
         static XElement LicenseParam(string parameter, string data) => P(parameter, new object[] { D("Data", data), D("Description", "made-up.lic") });
 

@@ -16,15 +16,6 @@ namespace DashboardServer.Tests
             _backEnd = backEnd;
         }
 
-        XElement KeepAlive(string name, int licenseSite, DateTime timestamp, string status = "New")
-        {
-            var serverParams = P("serverParams", new object[] { D("Address", "1 Main St"), D("City", "Haifa"), D("Country", "Israel"),
-                D("LastDbBackup", "2026-01-02T03:04:05"), D("LastDiscovery", "2026-01-03T03:04:05"), D("NumOfBuilding", 3), D("NumOfFloors", 4),
-                D("NumOfRooms", 5), D("ServerWanName", "wan." + name), D("VirtualPath", "app") });
-            return _backEnd.Call("DashboardService", "KeepAlive", P("serverName", name), P("liceseSiteId", licenseSite),
-                P("timestamp", timestamp.ToString("o")), P("connKey", "key"), P("status", status), serverParams);
-        }
-
         XElement Server(string name) => Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == name);
 
         static string Status(XElement answer) => (string)answer.Element(Tempuri + "status");
@@ -32,7 +23,9 @@ namespace DashboardServer.Tests
         [Fact]
         public void NewServerRegistersWithItsDetailsAndIsToldToFetchItsConfiguration()
         {
-            var answer = KeepAlive("reg-a", LicensedBackEnd.LicenseSite, new DateTime(2020, 1, 1));
+            var answer = _backEnd.KeepAlive("reg-a", LicensedBackEnd.LicenseSite, new DateTime(2020, 1, 1), "New", D("Address", "1 Main St"), D("City", "Haifa"),
+                D("Country", "Israel"), D("LastDbBackup", "2026-01-02T03:04:05"), D("LastDiscovery", "2026-01-03T03:04:05"), D("NumOfBuilding", 3), D("NumOfFloors", 4),
+                D("NumOfRooms", 5), D("ServerWanName", "wan.reg-a"), D("VirtualPath", "app"));
             Assert.Equal("ConfigUpdated", Status(answer));
             Assert.True((DateTime)answer.Element(Tempuri + "timestamp") > new DateTime(2020, 1, 1));
 
@@ -43,27 +36,27 @@ namespace DashboardServer.Tests
             Assert.Equal("true", Text(server, "Online"));
 
             // With the stored timestamp it is up to date.
-            answer = KeepAlive("reg-a", LicensedBackEnd.LicenseSite, (DateTime)answer.Element(Tempuri + "timestamp"), "ConfigUpdated");
+            answer = _backEnd.KeepAlive("reg-a", LicensedBackEnd.LicenseSite, (DateTime)answer.Element(Tempuri + "timestamp"), "ConfigUpdated");
             Assert.Equal("Connected", Status(answer));
         }
 
         [Fact]
         public void ServerIsAuthorizedOnlyUnderAValidLicenceOfItsSiteUpToItsLimit()
         {
-            Assert.Equal("Unauthorized", Status(KeepAlive("auth-other", 5, DateTime.MaxValue)));
+            Assert.Equal("Unauthorized", Status(_backEnd.KeepAlive("auth-other", 5, DateTime.MaxValue)));
             Assert.Equal("false", Text(Server("auth-other"), "Online"));
 
             var timestamp = DateTime.Now.AddYears(1);
-            Assert.Equal("Authorized", Status(KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
-            Assert.Equal("Unauthorized", Status(KeepAlive("auth-2", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
+            Assert.Equal("Authorized", Status(_backEnd.KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
+            Assert.Equal("Unauthorized", Status(_backEnd.KeepAlive("auth-2", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
             // The licensed server keeps its place.
-            Assert.Equal("Connected", Status(KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp, "Authorized")));
+            Assert.Equal("Connected", Status(_backEnd.KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp, "Authorized")));
         }
 
         [Fact]
         public void GetConfigurationListsTheDefaultGraphs()
         {
-            KeepAlive("conf-a", 5, DateTime.Now);
+            _backEnd.KeepAlive("conf-a", 5, DateTime.Now);
             var config = _backEnd.Call("DashboardService", "GetConfiguration", P("serverName", "conf-a")).Elements().Single().Elements().ToList();
             Assert.Equal(10, config.Count);
             Assert.Contains(config, c => Text(c, "Template") == "ScannerPort" && Text(c, "Category1") == "CrossConnect" && Text(c, "Category2") == "PP");
@@ -75,7 +68,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void ReportedAlarmsAreStoredAndComeBackFromGetAlarms()
         {
-            KeepAlive("alarm-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            _backEnd.KeepAlive("alarm-a", LicensedBackEnd.LicenseSite, DateTime.Now);
             var ids = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-a"),
                 P("serverAlarm", new[] { Alarm("Disk full", "2026-05-01T10:00:00"), Alarm("Port down", "2026-05-01T11:00:00") })).Elements().Single();
             Assert.Equal(new[] { "7", "7" }, ids.Elements().Select(i => i.Value));
@@ -89,7 +82,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void AlarmsOfAServerWithoutLicenceAreRefused()
         {
-            KeepAlive("alarm-unlicensed", 5, DateTime.Now);
+            _backEnd.KeepAlive("alarm-unlicensed", 5, DateTime.Now);
             var answer = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-unlicensed"),
                 P("serverAlarm", new[] { Alarm("Refused", "2026-05-01T10:00:00") })).Elements().Single();
             Assert.Equal("true", (string)answer.Attribute(XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance")));
@@ -101,7 +94,7 @@ namespace DashboardServer.Tests
             var graph = Items(_backEnd.Result("GetUserGraphs", P("serverId", serverId))).Single(g => Text(g, "DataType") == dataType);
             foreach (var (member, value) in changes) Set(graph, member, value);
             _backEnd.LoginAdmin();
-            _backEnd.Client("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));
+            _backEnd.SetUserGraph(graph);
             return graph;
         }
 
@@ -113,7 +106,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void ReportedDataComesBackFromGetDataAndACrossingRaisesOneAlarm()
         {
-            KeepAlive("data-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            _backEnd.KeepAlive("data-a", LicensedBackEnd.LicenseSite, DateTime.Now);
             int serverId = (int)Server("data-a").Element(Data + "Id");
             var alarmGraph = ChangeGraph(serverId, "Alarm", ("IsAlarm", "true"), ("Threshold", 15));
             var woGraph = ChangeGraph(serverId, "WO", ("IsRelative", "true"));
@@ -135,12 +128,12 @@ namespace DashboardServer.Tests
         [Fact]
         public void ServerIsToldConfigUpdatedAfterOneOfItsGraphsChanges()
         {
-            var answer = KeepAlive("config-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            var answer = _backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, DateTime.Now);
             var timestamp = (DateTime)answer.Element(Tempuri + "timestamp");
-            Assert.Equal("Connected", Status(KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Authorized")));
+            Assert.Equal("Connected", Status(_backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Authorized")));
 
             ChangeGraph((int)Server("config-a").Element(Data + "Id"), "Device", ("Name", "Devices"));
-            Assert.Equal("ConfigUpdated", Status(KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Connected")));
+            Assert.Equal("ConfigUpdated", Status(_backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Connected")));
         }
     }
 }

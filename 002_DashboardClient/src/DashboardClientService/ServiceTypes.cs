@@ -278,7 +278,9 @@ namespace DashboardClient.DashboardClientService {
         }
         
         public void Clear() {
-            SelectedValues.ForEach(v => v.IsSelected = false);
+            foreach (SelectedValue value in SelectedValues) {
+                value.IsSelected = false;
+            }
             SelectedCategory1 = null;
             SelectedCategory2 = null;
         }

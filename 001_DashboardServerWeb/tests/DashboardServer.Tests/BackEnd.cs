@@ -134,6 +134,20 @@ namespace DashboardServer.Tests
             return (int)Items(Result("GetServers")).Single(s => Text(s, "ServerName") == serverName).Element(Data + "Id");
         }
 
+        /// <summary>An alarm as a site server reports it, with the Id the server gives it (7).</summary>
+        public static XElement Alarm(string message, string created) => D("DashboardAlarm", new object[] { D("Id", 7), D("Createdate", created),
+            D("Message", message), D("Parameters", "p"), D("Status", "Open"), D("Type", "System") });
+
+        /// <summary>A site server's statistics for one graph: one series of values a minute apart.</summary>
+        public static XElement Series(string graphId, string serverName, string type, string name, params int[] values) =>
+            D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
+                D("Data", values.Select((v, i) => D("DataEntry", new object[] { D("TimeStamp", new DateTime(2026, 6, 1, 10, i, 0).ToString("s")), D("Value", v) }))),
+                D("Name", name) })), D("Id", graphId), D("ServerName", serverName), new XElement(Data + "TemplateType", type) });
+
+        /// <summary>What the client holds of one object, as it monitors it for changes.</summary>
+        public static XElement Monitor(int id, string type, DateTime timestamp) =>
+            D("MonitorObject", new object[] { D("Id", id), D("ObjectType", type), D("Timestamp", timestamp.ToString("yyyy-MM-ddTHH:mm:ssZ")) });
+
         /// <summary>Stores a user graph the back end sent, with its values, and returns its Id.</summary>
         public int SetUserGraph(XElement graph) =>
             (int)Result("SetUserGraphs", new XElement(Tempuri + "graph", graph.Elements()), new XElement(Tempuri + "values", graph.Element(Data + "Values").Elements()));

@@ -109,9 +109,6 @@ namespace DashboardServer.Tests
             Assert.Equal("1", Text(ServerById(kept), "SiteID"));
         }
 
-        static XElement Monitor(int id, string type, DateTime timestamp) =>
-            D("MonitorObject", new object[] { D("Id", id), D("ObjectType", type), D("Timestamp", timestamp.ToString("yyyy-MM-ddTHH:mm:ssZ")) });
-
         [Fact]
         public void KeepAliveReturnsOnlyChangesNewerThanWhatTheClientHolds()
         {

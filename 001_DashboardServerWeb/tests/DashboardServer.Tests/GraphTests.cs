@@ -63,9 +63,6 @@ namespace DashboardServer.Tests
             Assert.Equal(10, Graphs(serverId).Length);
         }
 
-        static XElement Alarm(string message, string created) => D("DashboardAlarm", new object[] { D("Id", 1), D("Createdate", created),
-            D("Message", message), D("Parameters", "p"), D("Status", "Open"), D("Type", "System") });
-
         [Fact]
         public void AlarmsAreListedClosedAndDeleted()
         {
@@ -100,10 +97,7 @@ namespace DashboardServer.Tests
             Set(graph, "IsAlarm", "true");
             Set(graph, "Threshold", 1);
             _backEnd.SetUserGraph(graph);
-            var series = D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
-                D("Data", D("DataEntry", new object[] { D("TimeStamp", "2026-06-01T10:00:00"), D("Value", 5) })), D("Name", "Used") })),
-                D("Id", Text(graph, "Id")), D("ServerName", "graph-alarms"), D("TemplateType", "Switch") });
-            _backEnd.Call("DashboardService", "DataUpdates", P("serverName", "graph-alarms"), P("dataStatisticList", series));
+            _backEnd.Call("DashboardService", "DataUpdates", P("serverName", "graph-alarms"), P("dataStatisticList", Series(Text(graph, "Id"), "graph-alarms", "Switch", "Used", 5)));
             Assert.Contains(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == Text(graph, "Id"));
 
             _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", graph.Elements()));

@@ -62,9 +62,6 @@ namespace DashboardServer.Tests
             Assert.Contains(config, c => Text(c, "Template") == "ScannerPort" && Text(c, "Category1") == "CrossConnect" && Text(c, "Category2") == "PP");
         }
     
-        static XElement Alarm(string message, string created) => D("DashboardAlarm", new object[] { D("Id", 7), D("Createdate", created),
-            D("Message", message), D("Parameters", "p"), D("Status", "Open"), D("Type", "System") });
-
         [Fact]
         public void ReportedAlarmsAreStoredAndComeBackFromGetAlarms()
         {
@@ -97,11 +94,6 @@ namespace DashboardServer.Tests
             _backEnd.SetUserGraph(graph);
             return graph;
         }
-
-        static XElement Series(string graphId, string serverName, string type, string name, params int[] values) =>
-            D("CollectionSeries", new object[] { D("DataSeries", D("SingleSeries", new object[] {
-                D("Data", values.Select((v, i) => D("DataEntry", new object[] { D("TimeStamp", new DateTime(2026, 6, 1, 10, i, 0).ToString("s")), D("Value", v) }))),
-                D("Name", name) })), D("Id", graphId), D("ServerName", serverName), new XElement(Data + "TemplateType", type) });
 
         [Fact]
         public void ReportedDataComesBackFromGetDataAndACrossingRaisesOneAlarm()

@@ -86,8 +86,7 @@ namespace DashboardServer.Tests
         public void UserChangesAreRecordedForChangeSync()
         {
             int id = AddUser("synced", "pw");
-            var monitor = D("MonitorObject", new object[] { D("Id", 0), D("ObjectType", "UserData"), D("Timestamp", DateTime.UtcNow.AddHours(-1).ToString("yyyy-MM-ddTHH:mm:ssZ")) });
-            var change = Items(_backEnd.Result("KeepAlive", P("monitoredObjects", monitor))).Single(c => Text(c, "Id") == id.ToString());
+            var change = Items(_backEnd.Result("KeepAlive", P("monitoredObjects", Monitor(0, "UserData", DateTime.UtcNow.AddHours(-1))))).Single(c => Text(c, "Id") == id.ToString());
             Assert.Equal("Insert", Text(change, "Status"));
             Assert.Equal("synced", Text(change.Element(Data + "ChangedObject"), "Username"));
         }

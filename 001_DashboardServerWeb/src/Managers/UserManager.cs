@@ -67,7 +67,7 @@ namespace DashboardServer.Web.Managers {
         public UserData GetUser(string Username) {
             using (UserContext context = new UserContext()) {
 
-                UsersRow userrow = context.DataSet._Users.FirstOrDefault((ur) => ur.UserName == Username);
+                UsersRow userrow = context.DataSet._Users.FirstOrDefault((ur) => ur.UserName.ToLower() == Username.ToLower());
                 if (userrow != null) {
                     PermissionsRow permissionrow = context.DataSet.Permissions.FirstOrDefault((pr) => pr.GroupID == userrow.PermID);
                     PermissionGroup per = new PermissionGroup() {

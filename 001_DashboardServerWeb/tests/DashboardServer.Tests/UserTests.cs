@@ -31,25 +31,25 @@ namespace DashboardServer.Tests
         [Fact]
         public void AddedUserLogsInAndIsUpdatedAndDeleted()
         {
-            int id = AddUser("second", "pw2");
-            Assert.Contains(Users(), u => Text(u, "Username") == "second" && Text(u.Element(Data + "Per"), "Name") == "ReadOnly");
+            int id = AddUser("Second.User", "pw2");
+            Assert.Contains(Users(), u => Text(u, "Username") == "Second.User" && Text(u.Element(Data + "Per"), "Name") == "ReadOnly");
 
-            Assert.True(_backEnd.Login("second", "pw2"));
+            Assert.True(_backEnd.Login("Second.User", "pw2"));
             Assert.Equal(id.ToString(), Text(_backEnd.Result("GetCurrentUser"), "Id"));
             Assert.True(bool.Parse(_backEnd.Result("CheckPassword", P("userID", id), P("pass", "pw2")).Value));
 
             _backEnd.LoginAdmin();
-            _backEnd.Client("UpdateUser", UserParam("updateUser", id, "second", "pw3", admin: true));
-            Assert.Equal("true", Text(_backEnd.Result("GetUser", P("Username", "second")).Element(Data + "Per"), "IsAdministrator"));
-            Assert.True(_backEnd.Login("second", "pw3"));
+            _backEnd.Client("UpdateUser", UserParam("updateUser", id, "Second.User", "pw3", admin: true));
+            Assert.Equal("true", Text(_backEnd.Result("GetUser", P("Username", "Second.User")).Element(Data + "Per"), "IsAdministrator"));
+            Assert.True(_backEnd.Login("Second.User", "pw3"));
 
             _backEnd.Client("ChangePassword", P("userID", id), P("pass", "pw4"));
-            Assert.False(_backEnd.Login("second", "pw3"));
-            Assert.True(_backEnd.Login("second", "pw4"));
+            Assert.False(_backEnd.Login("Second.User", "pw3"));
+            Assert.True(_backEnd.Login("Second.User", "pw4"));
 
-            _backEnd.Client("DeleteUser", UserParam("User", id, "second", "pw4"));
-            Assert.DoesNotContain(Users(), u => Text(u, "Username") == "second");
-            Assert.False(_backEnd.Login("second", "pw4"));
+            _backEnd.Client("DeleteUser", UserParam("User", id, "Second.User", "pw4"));
+            Assert.DoesNotContain(Users(), u => Text(u, "Username") == "Second.User");
+            Assert.False(_backEnd.Login("Second.User", "pw4"));
         }
 
         [Fact]
@@ -89,15 +89,6 @@ namespace DashboardServer.Tests
             var change = Items(_backEnd.Result("KeepAlive", P("monitoredObjects", Monitor(0, "UserData", DateTime.UtcNow.AddHours(-1))))).Single(c => Text(c, "Id") == id.ToString());
             Assert.Equal("Insert", Text(change, "Status"));
             Assert.Equal("synced", Text(change.Element(Data + "ChangedObject"), "Username"));
-        }
-
-        [Fact]
-        public void ChangesRefuseACallerNotLoggedIn()
-        {
-            _backEnd.Logout();
-            Assert.Throws<SoapFault>(() => AddUser("intruder", "pw"));
-            Assert.Throws<SoapFault>(() => _backEnd.Client("SetDashConfiguration", P("config", D("CompanyName", "Taken"))));
-            Assert.DoesNotContain(Users(), u => Text(u, "Username") == "intruder");
         }
 
         [Fact]

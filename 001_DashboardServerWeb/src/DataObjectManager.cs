@@ -193,7 +193,7 @@ namespace DashboardServer.Web
         /// <summary>
         /// A site server announces itself. An unknown name is added with the default graphs; a
         /// known one gets its contact time and details stored. The server is authorized under a
-        /// valid licence of the licence site it reports, up to the licence's servers limit, and is
+        /// valid licence of the licence site it reports that the licensing library accepts, up to the licence's servers limit, and is
         /// told ConfigUpdated, with the stored timestamp, when its configuration is newer than the
         /// one it sent.
         /// </summary>
@@ -229,7 +229,7 @@ namespace DashboardServer.Web
                 }
 
                 int serverId = serverRow.ID;
-                var license = context.DataSet.License.FirstOrDefault(l => l.SiteID == liceseSiteId && l.IsValid &&
+                var license = context.DataSet.License.FirstOrDefault(l => l.SiteID == liceseSiteId && l.IsValid && IsAccepted(l.Data) &&
                     context.DataSet.Server.Count(s => s.LicenseID == l.ID && s.ID != serverId) < l.ServersLimit);
                 int licenseId = license == null ? 0 : license.ID;
                 if (serverRow.LicenseID != licenseId || serverRow.IsOnline != (licenseId != 0))
@@ -252,6 +252,22 @@ namespace DashboardServer.Web
                 {
                     status = (status == ConnectionStatus.New || status == ConnectionStatus.Unauthorized) ? ConnectionStatus.Authorized : ConnectionStatus.Connected;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A stored licence counts only while the licensing library accepts its data.
+        /// </summary>
+        private static bool IsAccepted(string licenseData)
+        {
+            try
+            {
+                LicenseValidator.Validate(licenseData);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

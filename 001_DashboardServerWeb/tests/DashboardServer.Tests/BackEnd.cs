@@ -89,8 +89,6 @@ namespace DashboardServer.Tests
             return port;
         }
 
-        public string Get(string path) => _http.GetStringAsync(Url + path).Result;
-
         public byte[] GetBytes(string path) => _http.GetByteArrayAsync(Url + path).Result;
 
         public bool Login(string user, string password)

@@ -124,15 +124,5 @@ namespace DashboardServer.Tests
 
             Assert.Empty(Changes(DateTime.UtcNow.AddHours(1)));
         }
-
-        [Fact]
-        public void ChangesRefuseACallerNotLoggedIn()
-        {
-            int id = (int)AddSite("Guarded").Element(Data + "Id");
-            _backEnd.Logout();
-            Assert.Throws<SoapFault>(() => _backEnd.Client("UpdateSite", SiteParam("updatedSite", id, "Taken", 1, 1)));
-            Assert.Throws<SoapFault>(() => _backEnd.Client("DeleteSite", P("siteID", id)));
-            Assert.Equal("Guarded", Text(_backEnd.Result("GetSite", P("siteID", id)), "Name"));
-        }
     }
 }

@@ -7,11 +7,11 @@ using static DashboardServer.Tests.BackEnd;
 namespace DashboardServer.Tests
 {
     /// <summary>Graphs, templates and alarms for the dashboard client.</summary>
-    public class GraphTests : IClassFixture<LicensedBackEnd>
+    public class GraphTests : IClassFixture<BackEnd>
     {
-        readonly LicensedBackEnd _backEnd;
+        readonly BackEnd _backEnd;
 
-        public GraphTests(LicensedBackEnd backEnd)
+        public GraphTests(BackEnd backEnd)
         {
             _backEnd = backEnd;
             Assert.True(_backEnd.LoginAdmin());
@@ -37,7 +37,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void GraphsAreAddedChangedAndRemoved()
         {
-            int serverId = _backEnd.RegisterServer("graphs-a", LicensedBackEnd.LicenseSite);
+            int serverId = _backEnd.RegisterServer("graphs-a", 5);
             var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "ScannerPort");
             Set(graph, "Id", -1);
             Set(graph, "Name", "Second scanner ports");
@@ -63,23 +63,33 @@ namespace DashboardServer.Tests
             Assert.Equal(10, Graphs(serverId).Length);
         }
 
+        /// <summary>Makes the graph an alarm graph and has its server report a crossing; returns the graph's Id.</summary>
+        string RaiseAlarm(string serverName, XElement graph)
+        {
+            Set(graph, "IsAlarm", "true");
+            Set(graph, "Threshold", 1);
+            _backEnd.SetUserGraph(graph);
+            _backEnd.Call("DashboardService", "DataUpdates", P("serverName", serverName),
+                P("dataStatisticList", Series(Text(graph, "Id"), serverName, Text(graph, "DataType"), "Used", 5)));
+            return Text(graph, "Id");
+        }
+
         [Fact]
         public void AlarmsAreListedClosedAndDeleted()
         {
-            _backEnd.RegisterServer("alarms-a", LicensedBackEnd.LicenseSite);
-            _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarms-a"), P("serverAlarm", new[] {
-                Alarm("First", "2026-04-01T10:00:00"), Alarm("Second", "2026-04-02T10:00:00"), Alarm("Third", "2026-04-03T10:00:00") }));
-            XElement[] Alarms() => Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "Parameters") == "p" && Text(a, "Message").Length < 7).ToArray();
-            Assert.Equal(new[] { "Third", "Second", "First" }, Alarms().Select(a => Text(a, "Message")));
+            int serverId = _backEnd.RegisterServer("alarms-a", 5);
+            var graphIds = Graphs(serverId).Take(3).Select(g => RaiseAlarm("alarms-a", g)).ToArray();
+            XElement[] Alarms() => Items(_backEnd.Result("GetAlarms")).Where(a => graphIds.Contains(Text(a, "GraphID"))).ToArray();
+            Assert.Equal(graphIds.Reverse(), Alarms().Select(a => Text(a, "GraphID")));
 
-            string Id(string message) => Text(Alarms().Single(a => Text(a, "Message") == message), "Id");
-            _backEnd.Client("CloseAlarm", P("AlarmID", Id("Second")));
-            Assert.Equal("Done", Text(Alarms().Single(a => Text(a, "Message") == "Second"), "Status"));
-            Assert.Contains(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Done"))), a => Text(a, "Message") == "Second");
-            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Open"))), a => Text(a, "Message") == "Second");
+            string Id(string graphId) => Text(Alarms().Single(a => Text(a, "GraphID") == graphId), "Id");
+            _backEnd.Client("CloseAlarm", P("AlarmID", Id(graphIds[1])));
+            Assert.Equal("Done", Text(Alarms().Single(a => Text(a, "GraphID") == graphIds[1]), "Status"));
+            Assert.Contains(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Done"))), a => Text(a, "GraphID") == graphIds[1]);
+            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarmsByStatus", P("status", "Open"))), a => Text(a, "GraphID") == graphIds[1]);
 
-            _backEnd.Client("DeleteAlarm", P("AlarmID", Id("First")));
-            Assert.Equal(new[] { "Third", "Second" }, Alarms().Select(a => Text(a, "Message")));
+            _backEnd.Client("DeleteAlarm", P("AlarmID", Id(graphIds[0])));
+            Assert.Equal(new[] { graphIds[2], graphIds[1] }, Alarms().Select(a => Text(a, "GraphID")));
         }
 
         [Fact]
@@ -92,18 +102,15 @@ namespace DashboardServer.Tests
         [Fact]
         public void RemovedGraphTakesItsAlarms()
         {
-            int serverId = _backEnd.RegisterServer("graph-alarms", LicensedBackEnd.LicenseSite);
+            int serverId = _backEnd.RegisterServer("graph-alarms", 5);
             var graph = Graphs(serverId).Single(g => Text(g, "DataType") == "Switch");
-            Set(graph, "IsAlarm", "true");
-            Set(graph, "Threshold", 1);
-            _backEnd.SetUserGraph(graph);
-            _backEnd.Call("DashboardService", "DataUpdates", P("serverName", "graph-alarms"), P("dataStatisticList", Series(Text(graph, "Id"), "graph-alarms", "Switch", "Used", 5)));
-            Assert.Contains(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == Text(graph, "Id"));
+            string graphId = RaiseAlarm("graph-alarms", graph);
+            Assert.Contains(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == graphId);
 
             _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", graph.Elements()));
-            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == Text(graph, "Id"));
+            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarms")), a => Text(a, "GraphID") == graphId);
         }
-        }
+    }
 
     /// <summary>Templates, from the data a first start stores.</summary>
     public class TemplateTests : IClassFixture<BackEnd>

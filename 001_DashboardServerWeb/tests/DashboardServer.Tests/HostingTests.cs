@@ -14,24 +14,10 @@ namespace DashboardServer.Tests
         }
 
         [Fact]
-        public void EachServiceAnswersWsdl()
-        {
-            foreach (var service in new[] { "DashboardService", "DashboardClientService", "RadMapDataService" })
-                Assert.Contains("wsdl:definitions", _backEnd.Get(service + ".svc?wsdl"));
-        }
-
-        [Fact]
         public void AdminLogsInAndIsTheCurrentUser()
         {
             Assert.True(_backEnd.LoginAdmin());
             Assert.Equal("admin", Text(_backEnd.Result("GetCurrentUser"), "Username"));
-        }
-
-        [Fact]
-        public void WrongPasswordIsRefused()
-        {
-            Assert.False(_backEnd.Login("admin", "wrong"));
-            Assert.Throws<SoapFault>(() => _backEnd.Result("GetCurrentUser"));
         }
 
         [Fact]

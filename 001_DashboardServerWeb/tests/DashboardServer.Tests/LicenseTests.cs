@@ -1,61 +1,67 @@
 using System;
-using System.Linq;
+using System.IO;
 using System.Xml.Linq;
 using Xunit;
 using static DashboardServer.Tests.BackEnd;
 
 namespace DashboardServer.Tests
 {
-    /// <summary>Licences, with the licence check in force.</summary>
-    public class LicenseTests : IClassFixture<LicensedBackEnd>
+    /// <summary>Licences, with the licence check in force: the licensing library accepts none here.</summary>
+    public class LicenseTests : IClassFixture<BackEnd>
     {
-        readonly LicensedBackEnd _backEnd;
+        readonly BackEnd _backEnd;
 
-        public LicenseTests(LicensedBackEnd backEnd)
+        public LicenseTests(BackEnd backEnd)
         {
             _backEnd = backEnd;
             Assert.True(_backEnd.LoginAdmin());
         }
 
-        string KeepAlive(string name, int licenseSite) => (string)_backEnd.KeepAlive(name, licenseSite, DateTime.Now.AddYears(1)).Element(Tempuri + "status");
-
         static XElement LicenseParam(string parameter, string data) => P(parameter, new object[] { D("Data", data), D("Description", "made-up.lic") });
 
-        XElement[] Licenses() => Items(_backEnd.Result("GetAllLicenses")).ToArray();
-
         [Fact]
-        public void MadeUpLicenceFileIsRefused()
+        public void LicenceFileIsRefusedByTheLicensingLibrary()
         {
             var fault = Assert.Throws<SoapFault>(() => _backEnd.Client("AddLicense", LicenseParam("addLic", "<License SiteID=\"77\" Servers=\"100\" />")));
             Assert.Contains("refused", fault.Message);
-            Assert.Throws<SoapFault>(() => _backEnd.Client("ReplaceLicense", LicenseParam("repLic", "<License SiteID=\"77\" Servers=\"100\" />")));
-            Assert.DoesNotContain(Licenses(), l => Text(l, "Description") == "made-up.lic");
+            Assert.Contains("refused", Assert.Throws<SoapFault>(() => _backEnd.Client("ReplaceLicense", LicenseParam("repLic", "<License SiteID=\"77\" Servers=\"100\" />"))).Message);
+            Assert.Empty(Items(_backEnd.Result("GetAllLicenses")));
         }
 
         [Fact]
-        public void StoredLicenceIsListedWithItsServersAndAuthorizesOnlyItsSite()
+        public void DeletingAnUnknownLicenceIsRefused()
         {
-            Assert.Equal("Authorized", KeepAlive("licensed-a", LicensedBackEnd.LicenseSite));
-            Assert.Equal("Unauthorized", KeepAlive("unlicensed-a", 12));
+            var license = P("deleteLic", new object[] { D("Id", 42), D("Data", "x"), D("Description", "unknown.lic") });
+            Assert.Contains("does not exist", Assert.Throws<SoapFault>(() => _backEnd.Client("DeleteLicense", license)).Message);
+        }
+    }
 
-            var license = Licenses().Single(l => Text(l, "SiteID") == LicensedBackEnd.LicenseSite.ToString());
-            Assert.Equal(("North licence", "North", "true"), (Text(license, "Name"), Text(license, "SiteName"), Text(license, "IsValid")));
-            var servers = license.Element(Data + "Servers").Elements().Select(s => Text(s, "ServerName")).ToList();
-            Assert.Contains("licensed-a", servers);
-            Assert.DoesNotContain("unlicensed-a", servers);
+    /// <summary>The back end started from a DashboardConfig.xml with a licence row written by hand.</summary>
+    public class HandWrittenLicenceBackEnd : BackEnd
+    {
+        public HandWrittenLicenceBackEnd() : base(dir => File.WriteAllText(Path.Combine(dir, "DashboardConfig.xml"),
+@"<DashboardConfig xmlns=""http://tempuri.org/DashboardConfig.xsd"">
+  <Site><ID>1</ID><Name>Default Site</Name><Order>1</Order></Site>
+  <DashboardConfigur><Company>Company</Company></DashboardConfigur>
+  <License><ID>1</ID><Name>Hand-written</Name><Description>hand.lic</Description><Data>not a licence</Data><SiteID>310</SiteID><SiteName>North</SiteName><ServersLimit>5</ServersLimit><IsValid>true</IsValid></License>
+</DashboardConfig>"))
+        {
+        }
+    }
+
+    public class HandWrittenLicenceTests : IClassFixture<HandWrittenLicenceBackEnd>
+    {
+        readonly HandWrittenLicenceBackEnd _backEnd;
+
+        public HandWrittenLicenceTests(HandWrittenLicenceBackEnd backEnd)
+        {
+            _backEnd = backEnd;
         }
 
         [Fact]
-        public void DeletedLicenceLeavesItsServersWithoutOne()
+        public void StoredLicenceRowThatTheLibraryRefusesAuthorizesNothing()
         {
-            Assert.Equal("Authorized", KeepAlive("deleted-a", LicensedBackEnd.SingleServerLicenseSite));
-            var license = Licenses().Single(l => Text(l, "SiteID") == LicensedBackEnd.SingleServerLicenseSite.ToString());
-            _backEnd.Client("DeleteLicense", new XElement(Tempuri + "deleteLic", license.Elements()));
-
-            Assert.DoesNotContain(Licenses(), l => Text(l, "Id") == Text(license, "Id"));
-            var server = Items(_backEnd.Result("GetServers")).Single(s => Text(s, "ServerName") == "deleted-a");
-            Assert.Equal(("0", "false"), (Text(server, "LicenseID"), Text(server, "Online")));
-            Assert.Equal("Unauthorized", KeepAlive("deleted-a", LicensedBackEnd.SingleServerLicenseSite));
+            Assert.Equal("Unauthorized", (string)_backEnd.KeepAlive("hand-a", 310, DateTime.Now).Element(Tempuri + "status"));
         }
     }
 }

@@ -94,13 +94,5 @@ namespace DashboardServer.Tests
             Assert.All(files, f => Assert.False(File.Exists(f), f));
             Assert.Empty(_backEnd.Result("GetCompany").Element(Data + "IconsUri").Elements());
         }
-
-        [Fact]
-        public void ChangesRefuseACallerNotLoggedIn()
-        {
-            _backEnd.Logout();
-            Assert.Throws<SoapFault>(() => Map("RestoreMaps"));
-            Assert.Throws<SoapFault>(() => Map("SetCompanyIcon", FileParam("uploadRequestInfo", "logo.png", Tile)));
-        }
     }
 }

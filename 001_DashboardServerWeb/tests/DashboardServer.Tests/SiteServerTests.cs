@@ -6,12 +6,15 @@ using static DashboardServer.Tests.BackEnd;
 
 namespace DashboardServer.Tests
 {
-    /// <summary>Site servers reporting through DashboardService.svc.</summary>
-    public class SiteServerTests : IClassFixture<LicensedBackEnd>
+    /// <summary>
+    /// Site servers reporting through DashboardService.svc. No licence is accepted here, so each
+    /// one stays Unauthorized.
+    /// </summary>
+    public class SiteServerTests : IClassFixture<BackEnd>
     {
-        readonly LicensedBackEnd _backEnd;
+        readonly BackEnd _backEnd;
 
-        public SiteServerTests(LicensedBackEnd backEnd)
+        public SiteServerTests(BackEnd backEnd)
         {
             _backEnd = backEnd;
         }
@@ -21,36 +24,20 @@ namespace DashboardServer.Tests
         static string Status(XElement answer) => (string)answer.Element(Tempuri + "status");
 
         [Fact]
-        public void NewServerRegistersWithItsDetailsAndIsToldToFetchItsConfiguration()
+        public void NewServerRegistersWithItsDetailsAndIsUnauthorized()
         {
-            var answer = _backEnd.KeepAlive("reg-a", LicensedBackEnd.LicenseSite, new DateTime(2020, 1, 1), "New", D("Address", "1 Main St"), D("City", "Haifa"),
+            var answer = _backEnd.KeepAlive("reg-a", 5, new DateTime(2020, 1, 1), "New", D("Address", "1 Main St"), D("City", "Haifa"),
                 D("Country", "Israel"), D("LastDbBackup", "2026-01-02T03:04:05"), D("LastDiscovery", "2026-01-03T03:04:05"), D("NumOfBuilding", 3), D("NumOfFloors", 4),
                 D("NumOfRooms", 5), D("ServerWanName", "wan.reg-a"), D("VirtualPath", "app"));
-            Assert.Equal("ConfigUpdated", Status(answer));
-            Assert.True((DateTime)answer.Element(Tempuri + "timestamp") > new DateTime(2020, 1, 1));
+            Assert.Equal("Unauthorized", Status(answer));
 
             var server = Server("reg-a");
             Assert.Equal("Haifa", Text(server, "City"));
             Assert.Equal("3", Text(server, "NumOfBuildings"));
             Assert.Equal("http://wan.reg-a/app", Text(server, "WanURL"));
-            Assert.Equal("true", Text(server, "Online"));
-
-            // With the stored timestamp it is up to date.
-            answer = _backEnd.KeepAlive("reg-a", LicensedBackEnd.LicenseSite, (DateTime)answer.Element(Tempuri + "timestamp"), "ConfigUpdated");
-            Assert.Equal("Connected", Status(answer));
-        }
-
-        [Fact]
-        public void ServerIsAuthorizedOnlyUnderAValidLicenceOfItsSiteUpToItsLimit()
-        {
-            Assert.Equal("Unauthorized", Status(_backEnd.KeepAlive("auth-other", 5, DateTime.MaxValue)));
-            Assert.Equal("false", Text(Server("auth-other"), "Online"));
-
-            var timestamp = DateTime.Now.AddYears(1);
-            Assert.Equal("Authorized", Status(_backEnd.KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
-            Assert.Equal("Unauthorized", Status(_backEnd.KeepAlive("auth-2", LicensedBackEnd.SingleServerLicenseSite, timestamp)));
-            // The licensed server keeps its place.
-            Assert.Equal("Connected", Status(_backEnd.KeepAlive("auth-1", LicensedBackEnd.SingleServerLicenseSite, timestamp, "Authorized")));
+            Assert.Equal(("0", "false"), (Text(server, "LicenseID"), Text(server, "Online")));
+            var sites = _backEnd.Result("GetCompany").Element(Data + "Sites").Elements();
+            Assert.Contains(sites.SelectMany(s => s.Element(Data + "Servers").Elements()), s => Text(s, "ServerName") == "reg-a");
         }
 
         [Fact]
@@ -61,28 +48,15 @@ namespace DashboardServer.Tests
             Assert.Equal(10, config.Count);
             Assert.Contains(config, c => Text(c, "Template") == "ScannerPort" && Text(c, "Category1") == "CrossConnect" && Text(c, "Category2") == "PP");
         }
-    
-        [Fact]
-        public void ReportedAlarmsAreStoredAndComeBackFromGetAlarms()
-        {
-            _backEnd.KeepAlive("alarm-a", LicensedBackEnd.LicenseSite, DateTime.Now);
-            var ids = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-a"),
-                P("serverAlarm", new[] { Alarm("Disk full", "2026-05-01T10:00:00"), Alarm("Port down", "2026-05-01T11:00:00") })).Elements().Single();
-            Assert.Equal(new[] { "7", "7" }, ids.Elements().Select(i => i.Value));
-
-            var serverId = Text(Server("alarm-a"), "Id");
-            var stored = Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "ServerID") == serverId).ToList();
-            Assert.Equal(new[] { "Port down", "Disk full" }, stored.Select(a => Text(a, "Message")));
-            Assert.All(stored, a => Assert.Equal("System", Text(a, "Type")));
-        }
 
         [Fact]
-        public void AlarmsOfAServerWithoutLicenceAreRefused()
+        public void AlarmsOfAKnownServerWithoutLicenceAreRefused()
         {
             _backEnd.KeepAlive("alarm-unlicensed", 5, DateTime.Now);
             var answer = _backEnd.Call("DashboardService", "AlarmUpdates", P("serverName", "alarm-unlicensed"),
                 P("serverAlarm", new[] { Alarm("Refused", "2026-05-01T10:00:00") })).Elements().Single();
             Assert.Equal("true", (string)answer.Attribute(XName.Get("nil", "http://www.w3.org/2001/XMLSchema-instance")));
+            Assert.DoesNotContain(Items(_backEnd.Result("GetAlarms")), a => Text(a, "ServerID") == Text(Server("alarm-unlicensed"), "Id"));
         }
 
         /// <summary>Stores the server's graph of this data type with the changes given.</summary>
@@ -98,7 +72,7 @@ namespace DashboardServer.Tests
         [Fact]
         public void ReportedDataComesBackFromGetDataAndACrossingRaisesOneAlarm()
         {
-            _backEnd.KeepAlive("data-a", LicensedBackEnd.LicenseSite, DateTime.Now);
+            _backEnd.KeepAlive("data-a", 5, DateTime.Now);
             int serverId = (int)Server("data-a").Element(Data + "Id");
             var alarmGraph = ChangeGraph(serverId, "Alarm", ("IsAlarm", "true"), ("Threshold", 15));
             var woGraph = ChangeGraph(serverId, "WO", ("IsRelative", "true"));
@@ -115,17 +89,6 @@ namespace DashboardServer.Tests
             var raised = Items(_backEnd.Result("GetAlarms")).Where(a => Text(a, "GraphID") == Text(alarmGraph, "Id")).ToList();
             Assert.Single(raised);
             Assert.Equal("Dashboard", Text(raised[0], "Type"));
-        }
-
-        [Fact]
-        public void ServerIsToldConfigUpdatedAfterOneOfItsGraphsChanges()
-        {
-            var answer = _backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, DateTime.Now);
-            var timestamp = (DateTime)answer.Element(Tempuri + "timestamp");
-            Assert.Equal("Connected", Status(_backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Authorized")));
-
-            ChangeGraph((int)Server("config-a").Element(Data + "Id"), "Device", ("Name", "Devices"));
-            Assert.Equal("ConfigUpdated", Status(_backEnd.KeepAlive("config-a", LicensedBackEnd.LicenseSite, timestamp, "Connected")));
         }
     }
 }

@@ -10,6 +10,7 @@ using System.Text;
 using CommonControlLib;
 using CommonControlLib.UserControls;
 using DashboardClient.Model;
+using ITreeElements = DashboardClient.Model.ITreeElements;
 using DashboardClient.DashboardClientService;
 
 

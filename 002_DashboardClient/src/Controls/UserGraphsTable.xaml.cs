@@ -508,9 +508,9 @@ namespace DashboardClient.Controls
         private void SetIntervalVisibility(Visibility visibility)
         {
             ComboBox cmb = (_userGraphsGrid.Columns[INTERVAL_COL].GetCellContent(_selectedGraph) as Grid).Children[1] as ComboBox;
-            // The interval combo is shown only for time-based line charts. For any other type it
+            // The interval combo is shown only for line charts, the time-based ones. For any other type it
             // stays collapsed even when the row is selected.
-            if (_selectedGraph.GraphType != GraphType.TimeBasedLine)
+            if (_selectedGraph.GraphType != GraphType.Line)
             {
                 cmb.Visibility = Visibility.Collapsed;
             }

@@ -254,6 +254,41 @@ namespace DashboardClient.DashboardClientService {
         }
 
         /// <summary>
+        /// The chart kinds this graph can be shown as: those of its data kind, narrowed to the
+        /// kinds offered for each of its values, as GraphOptions offers them for a new graph.
+        /// </summary>
+        public List<GraphType> GraphTypes
+        {
+            get
+            {
+                var dataTypes = DashboardClient.UserObjects.GraphController.Instance.GraphDataTypes;
+                GraphDataType dataType = dataTypes == null ? null : dataTypes.FirstOrDefault(t => t.DataType == DataType);
+                if (dataType == null)
+                    return new List<GraphType> { GraphType };
+
+                IEnumerable<GraphType> kinds = dataType.Graphs;
+                if (Values != null)
+                {
+                    foreach (UserGraphValue value in Values)
+                    {
+                        GraphValues valueGraphs = dataType.GetGraphsList(value.Name);
+                        if (valueGraphs != null)
+                            kinds = kinds.Intersect(valueGraphs.ValueGraphs);
+                    }
+                }
+                return kinds.ToList();
+            }
+        }
+
+        /// <summary>
+        /// The intervals a time-based graph can show its history over.
+        /// </summary>
+        public List<HistoryType> HistoryTypes
+        {
+            get { return new List<HistoryType> { HistoryType.Hour, HistoryType.Day, HistoryType.Week, HistoryType.Month }; }
+        }
+
+        /// <summary>
         /// Current GraphControl instance
         /// </summary>
         public GraphControl Graph { get { return (_graph); } set { _graph = value; RaisePropertyChanged("Graph"); } }

@@ -79,6 +79,7 @@ namespace DashboardClient.Pages
             RadDragAndDropManager.AddDragInfoHandler(this, OnDragInfo);
             RadDragAndDropManager.AddDropQueryHandler(this, OnDropQuery);
             RadDragAndDropManager.AddDropInfoHandler(this, OnDropInfo);
+            RadDragAndDropManager.SetAllowDrop(_targetList, true);
 
             ConfigController.Instance.ConfigUpdated += new EventHandler<BooleanEventArgs>(ConfigUpdated);
         }

@@ -122,6 +122,7 @@ namespace DashboardClient.DashboardClientService {
             ServersLimit = source.ServersLimit;
             SiteID = source.SiteID;
             SiteName = source.SiteName;
+            DashboardClient.UserObjects.LicenseController.Instance.RaiseLicenseUpdated(this);
         }
     }
     
@@ -204,6 +205,7 @@ namespace DashboardClient.DashboardClientService {
     [KnownType(typeof(SwitchData)), KnownType(typeof(OutletData)), KnownType(typeof(DeviceData)), KnownType(typeof(PassiveData)), KnownType(typeof(ServerData))]
     public class GraphDataType {
         private List<SelectedValue> _selectedValues;
+        private bool _backSideValues;
         
         [DataMember()]
         public GraphCategory Category1 { get; set; }
@@ -225,14 +227,24 @@ namespace DashboardClient.DashboardClientService {
         }
         
         /// <summary>
-        /// The values of this data kind to pick from, led by "All" where the kind offers it.
+        /// The values of this data kind to pick from, led by "All" where the kind offers it. The
+        /// back of a panel has only used and unused ports, as UserGraph.GetValues keeps them.
         /// </summary>
         public List<SelectedValue> SelectedValues {
             get {
-                if (_selectedValues == null) {
-                    _selectedValues = UserGraphValue.GetValuesList(ValuesType).Select(v => new SelectedValue(v)).ToList();
-                    if (IsAllExists) {
-                        _selectedValues.Insert(0, new SelectedValue(PropertiesHelper.Resources.Properties.PropertyResources.All));
+                bool backSide = DataType == TemplateType.Panel && PanelSide.Back.Equals(SelectedCategory2);
+                if (_selectedValues == null || backSide != _backSideValues) {
+                    _backSideValues = backSide;
+                    if (backSide) {
+                        _selectedValues = new List<SelectedValue> {
+                            new SelectedValue(PropertiesHelper.Helper.GetEnumValueName(PanelPortStatus.Used).ToString()),
+                            new SelectedValue(PropertiesHelper.Helper.GetEnumValueName(PanelPortStatus.Unused).ToString()) };
+                    }
+                    else {
+                        _selectedValues = UserGraphValue.GetValuesList(ValuesType).Select(v => new SelectedValue(v)).ToList();
+                        if (IsAllExists) {
+                            _selectedValues.Insert(0, new SelectedValue(PropertiesHelper.Resources.Properties.PropertyResources.All));
+                        }
                     }
                 }
                 return _selectedValues;

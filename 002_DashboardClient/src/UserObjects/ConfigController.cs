@@ -6,7 +6,7 @@ namespace DashboardClient.UserObjects
 {
     /// <summary>
     /// Holds the dashboard configuration loaded at start, saves it, and tells the views when it
-    /// changes, here or through change sync.
+    /// changes through change sync.
     /// </summary>
     public class ConfigController
     {
@@ -48,7 +48,8 @@ namespace DashboardClient.UserObjects
         }
 
         /// <summary>
-        /// Saves the configuration; the views are told once the server has it.
+        /// Saves the configuration; the views are told by change sync, which brings the saved
+        /// configuration back through DashboardConfiguration.CopyObject.
         /// </summary>
         public static void SetConfiguration(DashboardConfiguration config, Action action, object[] actionParams)
         {
@@ -56,7 +57,6 @@ namespace DashboardClient.UserObjects
                 new PbAction<Action>(() =>
                 {
                     Config = config;
-                    Instance.RaiseConfigUpdatedEvent(true);
                     if (action != null)
                         action();
                 }, actionParams));

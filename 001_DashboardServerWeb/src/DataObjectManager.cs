@@ -193,9 +193,9 @@ namespace DashboardServer.Web
         /// <summary>
         /// A site server announces itself. An unknown name is added with the default graphs; a
         /// known one gets its contact time and details stored. The server is authorized under a
-        /// valid licence of the licence site it reports that the licensing library accepts, up to the licence's servers limit, and is
-        /// told ConfigUpdated, with the stored timestamp, when its configuration is newer than the
-        /// one it sent.
+        /// valid licence of the licence site it reports that the licensing library accepts, up to
+        /// the licence's servers limit, and is told ConfigUpdated, with the stored timestamp, when
+        /// its configuration is newer than the one it sent.
         /// </summary>
         public void KeepAlive(string serverName, int liceseSiteId, ref DateTime timestamp, string connKey, ref ConnectionStatus status, ServerParams serverParams)
         {

@@ -9,14 +9,16 @@ namespace DashboardServer.Web
 	{
 		public class ChangesManager
 		{
-			private static ChangesManager _instance;
+			/// <summary>
+			/// Created by the static initializer, so concurrent first calls share one instance and
+			/// its list of changes.
+			/// </summary>
+			private static readonly ChangesManager _instance = new ChangesManager();
 
 			public static ChangesManager Instance
 			{
 				get
 				{
-					if (_instance == null)
-						_instance = new ChangesManager();
 					return _instance;
 				}
 			}

@@ -129,13 +129,17 @@ namespace DashboardServer.Web.DataObjects
 
         /// <summary>
         /// Loads a new alarm whose row ID matches this instance's Id; this instance is not
-        /// modified. If no row matches, FirstOrDefault yields null and FromAlarmRow fails on it.
+        /// modified. If no row matches, the result is null.
         /// </summary>
         public DashboardAlarm GetAlarm()
         {
             using (Managers.DashboardContext context = new Managers.DashboardContext())
             {
                 var row = context.DataSet.Alarms.Where(a => a.ID == Id).FirstOrDefault();
+                if (row == null)
+                {
+                    return null;
+                }
                 var dashboardAlarm = new DashboardAlarm();
                 dashboardAlarm.FromAlarmRow(row);
                 return dashboardAlarm;

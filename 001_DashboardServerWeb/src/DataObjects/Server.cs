@@ -247,7 +247,7 @@ namespace DashboardServer.Web.DataObjects
             Online = (LicenseID != 0) && (lastCommunication <= OFFLINE_TIMEOUT_IN_SECONDS);
         }
         /// <summary>
-        /// Looks up a fresh copy by this object's Id; a missing row passes null to FromServerRow.
+        /// Looks up a fresh copy by this object's Id; null when no row has it.
         /// </summary>
         public Server GetServer()
         {
@@ -255,6 +255,10 @@ namespace DashboardServer.Web.DataObjects
             {
                 var serverrow =
                     context.DataSet.Server.FirstOrDefault(s => s.ID == Id);
+                if (serverrow == null)
+                {
+                    return null;
+                }
                 Server server = new Server();
                 server.FromServerRow(serverrow);
                 return server;

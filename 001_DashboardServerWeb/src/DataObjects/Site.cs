@@ -150,8 +150,12 @@ namespace DashboardServer.Web.DataObjects
         {
             using (DashboardContext context = new DashboardContext())
             {
-                // When no row has this Id, siteRow is null and FromSiteRow throws.
+                // When no row has this Id, there is no site.
                 var siteRow = context.DataSet.Site.FirstOrDefault(s => s.ID == this.Id);
+                if (siteRow == null)
+                {
+                    return null;
+                }
                 var site = new Site();
                 site.FromSiteRow(siteRow);
 

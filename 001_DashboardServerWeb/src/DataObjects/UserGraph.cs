@@ -139,7 +139,25 @@ namespace DashboardServer.Web.DataObjects
 			using (var db = new DashboardContext())
 			{
 				var tempRow = db.DataSet.UserGraph.FirstOrDefault(u => u.ID == Id);
-				result.SetDetails(tempRow);
+				if (tempRow == null)
+				{
+					return null;
+				}
+				// Reads the row's editable fields; SetDetails is their writer.
+				result.IsRelative = tempRow.IsRelative;
+				result.Height = tempRow.height;
+				result.Width = tempRow.width;
+				result.X = tempRow.X;
+				result.Y = tempRow.Y;
+				result.Name = tempRow.Name;
+				result.Visible = tempRow.Visible;
+				result.GraphType = (GraphType)tempRow.GraphType;
+				result.ValueType = (GraphValue)tempRow.ValueType;
+				result.Threshold = tempRow.Threshold;
+				result.IsAlarm = tempRow.IsAlarm;
+				result.History = (HistoryType)tempRow.History;
+				result.LocationNum = tempRow.Location;
+				result.IsThreshCrossed = tempRow.IsThreshCrossed;
 
 				result.Id = tempRow.ID;
 				// Category index 0 fills Category1 and index 1 fills Category2. GetUserGraphs uses

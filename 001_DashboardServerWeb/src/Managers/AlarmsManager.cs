@@ -269,9 +269,10 @@ namespace DashboardServer.Web.Managers
                     // Number of rows above the limit, e.g. 103 stored alarms gives 3 to remove. At
                     // or under 100 nothing is touched.
                     int toRemove = ctx.DataSet.Alarms.Count - MAX_ALARMS_COUNT;
-                    // Only the first toRemove rows of this ordering are deleted, and each deletion
-                    // is recorded before its row is removed.
-                    List<DashboardConfig.AlarmsRow> rowsToDelete = ctx.DataSet.Alarms.OrderBy(al => al.CreationDate).OrderBy(al => al.Status == (int)AlarmStatus.Done).Take(toRemove).ToList();
+                    // Only the first toRemove rows of this ordering, closed alarms before open ones
+                    // and the oldest first, are deleted, and each deletion is recorded before its
+                    // row is removed.
+                    List<DashboardConfig.AlarmsRow> rowsToDelete = ctx.DataSet.Alarms.OrderByDescending(al => al.Status == (int)AlarmStatus.Done).ThenBy(al => al.CreationDate).Take(toRemove).ToList();
                     foreach (DashboardConfig.AlarmsRow al in rowsToDelete)
                     {
                         ChangesManager.Instance.SetChange(al.ID, "DashboardAlarm", 0, "DashboardAlarm", ChangeStatus.Delete);

@@ -62,6 +62,7 @@ namespace DashboardServer.Web.Managers
                 dc.TransitionEnabled = config.IsTransitionEnabled; 
                 dc.TogglingTimeInSec = config.TogglingTimeInSec;
                 dc.DefaultLanguage = config.DefaultLanguage; 
+                dc.IsDebugLogEnabled = config.IsDebugLogEnabled;
                 // Records the change under id 0 because the configuration is a single row with no
                 // id of its own. The context's disposal at the end of this block is what saves the
                 // edited row.

@@ -20,16 +20,16 @@ namespace DashboardServer.Web.Managers
         /// </summary>
         private static int EMPTY_PARENT_ID = -1;
 
-        private static GraphManager _instance = null;
+        /// <summary>
+        /// Created by the static initializer, so concurrent first calls share one instance and its
+        /// data.
+        /// </summary>
+        private static readonly GraphManager _instance = new GraphManager();
 
         public static GraphManager Instance
         {
             get
             {
-                if(_instance == null)
-                {
-                    _instance = new GraphManager();
-                }
                 return _instance;
             }
         }
@@ -289,11 +289,11 @@ namespace DashboardServer.Web.Managers
                     // Values are synced in two passes, matching on name and type together. The
                     // first pass removes stored values missing from the new list. The second
                     // re-reads the table and adds new values not yet stored, so matching values
-                    // keep their existing rows.
+                    // keep their existing rows. A null list, as on insert, means no values.
                     List<UserGraphValueRow> graphValues = context.DataSet.UserGraphValue.Where(s => s.UserGraphID == graph.Id).ToList();
                     foreach (UserGraphValueRow value in graphValues)
                     {
-                        if (values.FirstOrDefault(val => val.Name == value.Name && (int)val.Type == value.Type) == null)
+                        if (values?.FirstOrDefault(val => val.Name == value.Name && (int)val.Type == value.Type) == null)
                         {
                             context.DataSet.UserGraphValue.RemoveUserGraphValueRow(value);
                         }
@@ -302,7 +302,7 @@ namespace DashboardServer.Web.Managers
                     // The table is re-read so rows removed in the pass above are not counted as
                     // present.
                     graphValues = context.DataSet.UserGraphValue.Where(s => s.UserGraphID == graph.Id).ToList();
-                    foreach (UserGraphValue value in values)
+                    foreach (UserGraphValue value in values ?? new List<UserGraphValue>())
                     {
                         if (graphValues.FirstOrDefault(val => val.Name == value.Name && val.Type == (int)value.Type) == null)
                         {
@@ -315,7 +315,7 @@ namespace DashboardServer.Web.Managers
                     List<CategoryRow> rows = context.DataSet.Category.Where(s => s.UserGraphID == graph.Id).ToList();
                     foreach (CategoryRow row in rows)
                     {
-                        if (row.Name != graph.Category1.Name && row.Name != graph.Category2.Name)
+                        if (row.Name != graph.Category1?.Name && row.Name != graph.Category2?.Name)
                         {
                             context.DataSet.Category.RemoveCategoryRow(row);
                         }

@@ -211,8 +211,9 @@ namespace DashboardServer.Web.Managers
 			g.DrawImage(original, new Rectangle(0, 0, original.Width, original.Height),
 										 0, 0, original.Width, original.Height, GraphicsUnit.Pixel, attributes);
 
-			//dispose the Graphics object
+			//dispose the Graphics object and the attributes
 			g.Dispose();
+			attributes.Dispose();
 			return newBitmap;
 		}
 
@@ -228,6 +229,7 @@ namespace DashboardServer.Web.Managers
 			Bitmap resizedWarning = ResizeImage(warningBitmap, original.Width, original.Height);
 			g.DrawImage(resizedWarning, new Point(original.Width - resizedWarning.Width, original.Height - resizedWarning.Height));
 			g.Dispose();
+			resizedWarning.Dispose();
 			return newBitmap;
 		}
 
@@ -278,7 +280,7 @@ namespace DashboardServer.Web.Managers
 					new float[] {0, 1, 0, 0, 0},
 					new float[] {0, 0, 1, 0, 0},
 					new float[] {0, 0, 0, 1, 0},
-					new float[] {0, 1, 0, 0, 1},
+					new float[] {1, 0, 0, 0, 1},
 			  });
 
 			//create some image attributes
@@ -292,8 +294,9 @@ namespace DashboardServer.Web.Managers
 			g.DrawImage(original, new Rectangle(0, 0, original.Width, original.Height),
 										 0, 0, original.Width, original.Height, GraphicsUnit.Pixel, attributes);
 
-			//dispose the Graphics object
+			//dispose the Graphics object and the attributes
 			g.Dispose();
+			attributes.Dispose();
 			return newBitmap;
 		}
 	}

@@ -34,6 +34,7 @@ namespace DashboardServer.Web.Managers
         private const string IOCN_RELATIVE_DIR = "Icons";
         private const int MAX_ICON_FILE_SIZE_IN_BYTES = 256000;
         private const string ICON_WARNING = @"System/exclamation.png";
+        private static readonly string[] ICON_FILE_EXTENTIONS = { "png", "jpg", "jpeg", "gif", "bmp" };
 
         private static MapsManager _instance;
         public static MapsManager Instance
@@ -74,6 +75,15 @@ namespace DashboardServer.Web.Managers
         private string GetVerifiedFolder(string strTargetFolder, string fileName)
         {
             return Path.Combine(strTargetFolder, string.Format("verified_{0}", fileName));
+        }
+
+        /// <summary>
+        /// A name the client sends must be a file name alone, so the folders and files made from it
+        /// stay inside the tiles folder.
+        /// </summary>
+        private static bool IsFileNameOnly(string fileName)
+        {
+            return fileName.IndexOfAny(new[] { '/', '\\' }) < 0;
         }
 
         private string GetTempFolder(string strTargetFolder, string filename)
@@ -317,7 +327,7 @@ namespace DashboardServer.Web.Managers
             {
                 throw new InvalidOperationException(string.Format("{0} ({1}KB)", ExceptionsResources.Dashboard_Map_ExceedsLimit, MAX_TILES_FILE_SIZE_IN_BYTES / 1000));
             }
-            if (!request.FileName.StartsWith(COMPRESSED_FILE_NAME_PREFIX))
+            if (!request.FileName.StartsWith(COMPRESSED_FILE_NAME_PREFIX) || !IsFileNameOnly(request.FileName))
             {
                 throw new InvalidOperationException(ExceptionsResources.Dashboard_Map_BadFileFormat);
             }
@@ -354,6 +364,10 @@ namespace DashboardServer.Web.Managers
 
         internal void ConfirmUploadFile(string requestfilename, bool confirmed)
         {
+            if (!IsFileNameOnly(requestfilename))
+            {
+                throw new InvalidOperationException(ExceptionsResources.Dashboard_Map_BadFileFormat);
+            }
             string strTargetFolder = GetTargetFolder();
             if (confirmed)
             {
@@ -428,7 +442,8 @@ namespace DashboardServer.Web.Managers
                     Directory.CreateDirectory(strTargetFolder);
                 }
                 string[] extention = uploadRequestInfo.FileName.Split('.');
-                if (extention.Count() < 2)
+                // Only images are stored in the served icons folder.
+                if (extention.Count() < 2 || !ICON_FILE_EXTENTIONS.Contains(extention[extention.Count()-1].ToLowerInvariant()))
                 {
                     throw new InvalidOperationException(ExceptionsResources.Dashboard_Map_BadFileFormat);
                 }

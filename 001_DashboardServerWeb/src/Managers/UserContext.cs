@@ -104,7 +104,7 @@ namespace DashboardServer.Web.Managers
             newUsersRow.LastName = UserData.AdminUser.LastName;
             newUsersRow.UserName = UserData.AdminUser.Username;
             newUsersRow.PermID = PermissionGroup.AdminGroup.Id;
-            newUsersRow.Password = UserData.AdminUser.Password;
+            newUsersRow.Password = UserManager.HashPassword(UserData.AdminUser.Password);
             newSet._Users.AddUsersRow(newUsersRow);
 
             return newSet;

@@ -5,6 +5,7 @@ using System.Web;
 using System.Security.Principal;
 using DashboardServer.Web.DataObjects;
 using System.Security;
+using System.Security.Cryptography;
 using PropertiesHelper.Resources.Exceptions;
 using DashboardServer.Web.DataSets;
 using UsersRow = DashboardServer.Web.DataSets.Users.UsersRow;
@@ -15,6 +16,13 @@ namespace DashboardServer.Web.Managers {
     /// Menages all the users functionality 
     /// </summary>
     public class UserManager {
+        /// <summary>
+        /// Marks a stored password as a salted hash: the prefix, the salt and the hash, in Base64,
+        /// joined by '$'. A stored value without it is a password written before hashing.
+        /// </summary>
+        private const string PASSWORD_HASH_PREFIX = "pbkdf2$";
+        private const int PASSWORD_HASH_ITERATIONS = 10000;
+
         /// <summary>
         /// Gets the current manager active insance.
         /// </summary>
@@ -104,7 +112,7 @@ namespace DashboardServer.Web.Managers {
                 UsersRow newrow = context.DataSet._Users.NewUsersRow();
                 newrow.FirstName = addUser.FirstName;
                 newrow.LastName = addUser.LastName;
-                newrow.Password = addUser.Password;
+                newrow.Password = HashPassword(addUser.Password);
                 newrow.PermID = addUser.Per.Id;
                 newrow.UserName = addUser.Username;
                 newrow.Active = addUser.Status;
@@ -166,11 +174,15 @@ namespace DashboardServer.Web.Managers {
             }
         }
 
+        /// <summary>
+        /// Stores the password's hash. The stored value itself, as GetAllUsers hands it out and
+        /// UpdateUser gets it back, leaves the password as it is.
+        /// </summary>
         public void ChangePassword(int userID, string pass) {
             using (UserContext context = new UserContext()) {
                 UsersRow userrow = context.DataSet._Users.FirstOrDefault((ur) => ur.Id == userID);
-                if (!string.IsNullOrEmpty(pass)) {
-                    userrow.Password = pass;
+                if (!string.IsNullOrEmpty(pass) && pass != userrow.Password) {
+                    userrow.Password = HashPassword(pass);
                 }
             }
         }
@@ -179,7 +191,7 @@ namespace DashboardServer.Web.Managers {
             using (UserContext context = new UserContext()) {
                 var userrow = context.DataSet._Users.FirstOrDefault((ur) => ur.Id == userID);
                 if (userrow != null) {
-                    if (userrow.Password == pass) {
+                    if (IsPassword(userrow.Password, pass)) {
                         return true;
                     }
                     return false;
@@ -260,10 +272,45 @@ namespace DashboardServer.Web.Managers {
                 if (string.IsNullOrEmpty(userrow.Password)) {
                     return false;
                 }
-                if (password == userrow.Password) {
+                if (IsPassword(userrow.Password, password)) {
                     return true;
                 }
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// A salted hash of the password, as it is stored.
+        /// </summary>
+        internal static string HashPassword(string password) {
+            if (string.IsNullOrEmpty(password)) {
+                return password;
+            }
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator random = RandomNumberGenerator.Create()) {
+                random.GetBytes(salt);
+            }
+            return PASSWORD_HASH_PREFIX + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(DerivePasswordHash(password, salt));
+        }
+
+        /// <summary>
+        /// Whether the password matches the stored value, a salted hash or a password stored before
+        /// hashing.
+        /// </summary>
+        private static bool IsPassword(string stored, string password) {
+            if (string.IsNullOrEmpty(stored) || password == null) {
+                return false;
+            }
+            if (!stored.StartsWith(PASSWORD_HASH_PREFIX)) {
+                return stored == password;
+            }
+            string[] parts = stored.Split('$');
+            return parts[2] == Convert.ToBase64String(DerivePasswordHash(password, Convert.FromBase64String(parts[1])));
+        }
+
+        private static byte[] DerivePasswordHash(string password, byte[] salt) {
+            using (Rfc2898DeriveBytes derived = new Rfc2898DeriveBytes(password, salt, PASSWORD_HASH_ITERATIONS)) {
+                return derived.GetBytes(20);
             }
         }
     }

@@ -58,6 +58,13 @@ namespace DashboardServer.Tests
             Assert.Equal("Renamed", Text(changed, "Name"));
             Assert.Equal(new[] { "Patched", "Unscanned" }, ValueNames(changed));
 
+            // Without a second category or a values list, the graph keeps neither.
+            changed.Element(Data + "Category2").Remove();
+            _backEnd.Client("SetUserGraphs", new XElement(Tempuri + "graph", changed.Elements()));
+            changed = Graphs(serverId).Single(g => Text(g, "Id") == id.ToString());
+            Assert.Empty(ValueNames(changed));
+            Assert.Equal("None", Text(changed.Element(Data + "Category2"), "Type"));
+
             _backEnd.Client("RemoveUserGraphs", new XElement(Tempuri + "graph", changed.Elements()));
             Assert.DoesNotContain(Graphs(serverId), g => Text(g, "Id") == id.ToString());
             Assert.Equal(10, Graphs(serverId).Length);

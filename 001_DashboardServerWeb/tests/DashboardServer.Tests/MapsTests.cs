@@ -90,6 +90,9 @@ namespace DashboardServer.Tests
             var icons = _backEnd.Result("GetCompany").Element(Data + "IconsUri").Elements().Select(e => e.Elements().Last().Value);
             Assert.Equal(addresses, icons);
 
+            Assert.Throws<SoapFault>(() => Map("SetCompanyIcon", FileParam("uploadRequestInfo", "notes.txt", Tile)));
+            Assert.False(File.Exists(Path.Combine(_backEnd.SiteDir, "Icons", "companyIcon.txt")));
+
             Map("ClearCompanyIcon");
             Assert.All(files, f => Assert.False(File.Exists(f), f));
             Assert.Empty(_backEnd.Result("GetCompany").Element(Data + "IconsUri").Elements());

@@ -33,6 +33,7 @@ namespace DashboardServer.Tests
         {
             int id = AddUser("Second.User", "pw2");
             Assert.Contains(Users(), u => Text(u, "Username") == "Second.User" && Text(u.Element(Data + "Per"), "Name") == "ReadOnly");
+            Assert.DoesNotContain("<Password>pw2</Password>", File.ReadAllText(Path.Combine(_backEnd.SiteDir, "Users.xml")));
 
             Assert.True(_backEnd.Login("Second.User", "pw2"));
             Assert.Equal(id.ToString(), Text(_backEnd.Result("GetCurrentUser"), "Id"));
@@ -45,6 +46,9 @@ namespace DashboardServer.Tests
 
             _backEnd.Client("ChangePassword", P("userID", id), P("pass", "pw4"));
             Assert.False(_backEnd.Login("Second.User", "pw3"));
+            Assert.True(_backEnd.Login("Second.User", "pw4"));
+            // The client sends back the password as GetAllUsers lists it.
+            _backEnd.Client("UpdateUser", UserParam("updateUser", id, "Second.User", Text(Users().Single(u => Text(u, "Id") == id.ToString()), "Password")));
             Assert.True(_backEnd.Login("Second.User", "pw4"));
 
             _backEnd.Client("DeleteUser", UserParam("User", id, "Second.User", "pw4"));
@@ -99,10 +103,12 @@ namespace DashboardServer.Tests
             Set(config, "NumOfCols", 5);
             Set(config, "DefaultView", "Double");
             Set(config, "MapProviderMode", "Local");
+            Set(config, "IsDebugLogEnabled", "true");
             _backEnd.Client("SetDashConfiguration", new XElement(Tempuri + "config", config.Elements()));
 
             config = _backEnd.Result("GetDashConfiguration");
             Assert.Equal(("Acme", "5", "Double", "Local"), (Text(config, "CompanyName"), Text(config, "NumOfCols"), Text(config, "DefaultView"), Text(config, "MapProviderMode")));
+            Assert.Equal("true", Text(config, "IsDebugLogEnabled"));
             Assert.Equal("Acme", Text(_backEnd.Result("GetCompany"), "Name"));
         }
     }

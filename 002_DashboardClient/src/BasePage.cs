@@ -55,14 +55,20 @@ namespace DashboardClient
             
             Title = string.Format(PropertiesHelper.Resources.Captions.CaptionsResources.DASHBOARD_TITLE, BrandConfManager.Instance.Read("SystemName"));
             Loaded += new RoutedEventHandler(BasePage_Loaded);
+            Unloaded += new RoutedEventHandler(BasePage_Unloaded);
         }
 
         void BasePage_Loaded(object sender, RoutedEventArgs e)
         {
             EnablePageByPermission();
-            // Subscribed on every Loaded and never removed, so a page loaded more than once gets
-            // repeated handlers.
+            // Subscribed on every Loaded and removed on Unloaded, so a page holds one handler
+            // while it is shown.
             LocalizedStrings.Instance.PropertyChanged += new PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
+        }
+
+        void BasePage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            LocalizedStrings.Instance.PropertyChanged -= new PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
         }
 
         void LocalizedStrings_PropertyChanged(object sender, PropertyChangedEventArgs e)

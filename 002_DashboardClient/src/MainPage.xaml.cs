@@ -292,9 +292,11 @@ namespace DashboardClient
     {
       string url = Application.Current.Host.Source.AbsoluteUri;
       // The help path is built relative to the site root, which is the host address cut at the
-      // ClientBin folder. If that folder is missing from the address, IndexOf returns -1 and
-      // Remove throws.
+      // ClientBin folder. Without that folder in the address, the package's own folder is the
+      // root.
       int index = url.IndexOf(@"/ClientBin");
+      if (index < 0)
+        index = url.LastIndexOf('/');
       url = url.Remove(index);
       HtmlPage.Window.Navigate(new Uri(url + BrandConfManager.Instance.GetHelpFilePath(System.Threading.Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName)), "Help");
     }

@@ -31,7 +31,8 @@ namespace DashboardClient.AdministrationPages
 
         /// <summary>
         /// Static, so the loaded configuration is shared by every instance of the page and kept
-        /// across navigations; Loaded only fetches it while it is still null.
+        /// across navigations; Loaded fetches it while it is still null and fills each new page's
+        /// controls from it.
         /// </summary>
         private static DashboardConfiguration _configuration;
 
@@ -40,9 +41,7 @@ namespace DashboardClient.AdministrationPages
             InitializeComponent();
 
             this.Loaded += new RoutedEventHandler(ApplicationPage_Loaded);
-            // Subscribes to a singleton event and never unsubscribes; any configuration update
-            // reloads the page controls from _configuration.
-            ConfigController.Instance.ConfigUpdated += new EventHandler<BooleanEventArgs>(ConfigUpdated);
+            this.Unloaded += new RoutedEventHandler(ApplicationPage_Unloaded);
         }
 
         #region Methods
@@ -155,12 +154,17 @@ namespace DashboardClient.AdministrationPages
             // Checked handlers all unbox them.
             SetLayoutRadioButtonsTag();
 
-            if (_configuration == null)
-            {
-                GetConfigurationCallback(ConfigController.Config);
-            }
+            GetConfigurationCallback(_configuration ?? ConfigController.Config);
 
             _cmdSave.SetIcon(IsNeedSave);
+            // While the page is shown, any configuration update reloads its controls from
+            // _configuration.
+            ConfigController.Instance.ConfigUpdated += new EventHandler<BooleanEventArgs>(ConfigUpdated);
+        }
+
+        private void ApplicationPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ConfigController.Instance.ConfigUpdated -= new EventHandler<BooleanEventArgs>(ConfigUpdated);
         }
         /// <summary>
         /// Size is (width, height) = (cols, rows); for example _btnLayout3X2 gets Size(3, 2), which

@@ -40,11 +40,6 @@ namespace DashboardClient.AdministrationPages
       // created page gets their updates.
       _instance = this;
       InitializeComponent();
-      // The table is rebuilt from scratch whenever the licence list or one licence changes, which
-      // drops any selection.
-      LicenseController.Instance.Licenses.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Licenses_CollectionChanged);
-      LicenseController.Instance.LicenseUpdated += new EventHandler<LicenseEventArgs>(Instance_LicenseUpdated);
-      CommonControlLib.UserControls.LocalizedStrings.Instance.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
     }
 
     /// <summary>
@@ -131,11 +126,19 @@ namespace DashboardClient.AdministrationPages
 
     private void LicensesPage_Loaded(object sender, RoutedEventArgs e)
     {
+      // While the page is shown, the table is rebuilt from scratch whenever the licence list or one
+      // licence changes, which drops any selection.
+      LicenseController.Instance.Licenses.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Licenses_CollectionChanged);
+      LicenseController.Instance.LicenseUpdated += new EventHandler<LicenseEventArgs>(Instance_LicenseUpdated);
+      CommonControlLib.UserControls.LocalizedStrings.Instance.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
       InitTable();
     }
 
     private void LicensesPage_Unloaded(object sender, RoutedEventArgs e)
     {
+      LicenseController.Instance.Licenses.CollectionChanged -= new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Licenses_CollectionChanged);
+      LicenseController.Instance.LicenseUpdated -= new EventHandler<LicenseEventArgs>(Instance_LicenseUpdated);
+      CommonControlLib.UserControls.LocalizedStrings.Instance.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
     }
 
     private void _cmdBrowse_Click(object sender, RoutedEventArgs e)
@@ -319,7 +322,9 @@ namespace DashboardClient.AdministrationPages
       ObservableCollection<LicenseTableItem> data = _radTreeListView.ItemsSource as ObservableCollection<LicenseTableItem>;
       foreach (LicenseTableItem item in data)
       {
-        if (item.IsSelected)
+        // A licence goes whole only while none of its servers is unchecked; otherwise only the
+        // checked servers go.
+        if (item.IsSelected && item.Items.All(serverItem => serverItem.IsSelected))
         {
           if (item.RefObject is License)
           {

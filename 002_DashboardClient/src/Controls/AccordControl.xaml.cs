@@ -143,10 +143,13 @@ namespace DashboardClient.Controls
         /// <summary>
         /// The error handlers are detached while the error message box is open, so further errors
         /// cannot stack more boxes. Removing works with a new delegate because delegates with the
-        /// same target and method are equal.
+        /// same target and method are equal. The value handlers are removed before they are added,
+        /// so each grid keeps one of them however often this runs.
         /// </summary>
         private void SetPropertyGridEventHandlers(bool mode)
         {
+            this.prop_1.PropertyValueChanged -= new EventHandler<PropertyValueChangedEventArgs>(propertyGrid1_PropertyValueChanged);
+            this.prop_2.PropertyValueChanged -= new EventHandler<PropertyValueChangedEventArgs>(propertyGrid2_PropertyValueChanged);
             this.prop_1.PropertyValueChanged += new EventHandler<PropertyValueChangedEventArgs>(propertyGrid1_PropertyValueChanged);
             this.prop_2.PropertyValueChanged += new EventHandler<PropertyValueChangedEventArgs>(propertyGrid2_PropertyValueChanged);
 

@@ -70,9 +70,9 @@ namespace DashboardClient.Controls
             else
                 selectedItems = this.grdAlarmsClose._alarmsGrid.ItemsSource as ObservableCollection<DashboardAlarm>;
 
-            // Only checked rows count. With none checked, an information message is shown and no
-            // confirmation is asked.
-            if (selectedItems.Count(a => a.IsChecked) == 0)
+            // Only checked rows count. With none checked, or no rows bound yet, an information
+            // message is shown and no confirmation is asked.
+            if (selectedItems == null || selectedItems.Count(a => a.IsChecked) == 0)
             {
                 MessageBoxWindow warningMessage = new MessageBoxWindow(String.Format(MessageResources.DashboardAdministration_NoItemSelected, MessageBoxIconType.Information));
                 warningMessage.Show();

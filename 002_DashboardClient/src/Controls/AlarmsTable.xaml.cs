@@ -150,14 +150,14 @@ namespace DashboardClient.Controls
                     {
                         try
                         {
-                            // Only checked alarms are exported. A row that throws, for example on
-                            // a null ServerName, is dropped and the export continues.
+                            // Only checked alarms are exported. A null ServerName is written empty;
+                            // a row that throws is dropped and the export continues.
                             if (alarm.IsChecked)
                             {
                                 StringBuilder rowData = new StringBuilder();
                                 rowData.Append(alarm.Createdate.ToShortDateString() + " " + alarm.Createdate.ToShortTimeString() + ",");
                                 rowData.Append(alarm.Type.ToString() + ",");
-                                rowData.Append(alarm.ServerName.ToString() + ",");
+                                rowData.Append(alarm.ServerName + ",");
                                 rowData.Append(alarm.Text + ",");
                                 writer.WriteLine(rowData.ToString());
                             }

@@ -67,9 +67,10 @@ namespace DashboardClient.Controls
                                     FirstOrDefault(g => g.DataType == value.TemplateType);
 
                                 // Only the last series counts here: the flag is true when that
-                                // series' newest value is 0.
+                                // series' newest value is 0. A series without points is passed
+                                // over here and below.
                                 bool noDataValue = false;
-                                foreach (SingleSeries series in value.DataSeries)
+                                foreach (SingleSeries series in value.DataSeries.Where(s => s.Data.Count > 0))
                                 {
                                    if (series.Data.LastOrDefault().Value == 0)
                                       noDataValue = true;
@@ -79,7 +80,7 @@ namespace DashboardClient.Controls
 
                                 // Zero bars are left out unless the last series read zero, in
                                 // which case every series is drawn, zeros included.
-                                foreach (SingleSeries series in value.DataSeries)
+                                foreach (SingleSeries series in value.DataSeries.Where(s => s.Data.Count > 0))
                                 {
                                    // Uses the template matching value.TemplateType to turn the
                                    // series name into a display name.

@@ -18,7 +18,11 @@ namespace DashboardClient.Controls
     /// </summary>
     public partial class CompanyTree : ISaveChanges
     {
-        private bool IsGraphSelected { get { return _tree.SelectedItem is UserGraph; } }
+        /// <summary>
+        /// A graph of the server that the configurator shows is selected; selecting it reloads
+        /// nothing there.
+        /// </summary>
+        private bool IsGraphSelected { get { return _tree.SelectedItem is UserGraph && DashboardConfiguratorPage.Current != null && DashboardConfiguratorPage.Current.ServerOrTemplate is Server && DashboardConfiguratorPage.Current.ServerOrTemplate.Id == (_tree.SelectedItem as UserGraph).ServerID; } }
         #region Events
         /// <summary>
         /// Событие, генерируемое при изменении компании, сайта или сервера. 
@@ -176,8 +180,8 @@ namespace DashboardClient.Controls
         /// <param name="action"></param>
         public void CheckSaveChanges(ISaveChanges page, Action<bool> action)
         {
-            // The prompt is skipped while a graph is selected, and right after a revert, so
-            // switching between graphs of one server never asks to save.
+            // The prompt is skipped for a graph of the server being edited, and right after a
+            // revert, so switching between graphs of one server never asks to save.
             if (page != null && page.IsNeedSave && !IsGraphSelected && !_isTreeSelectionChangedReverted)
             {
                 // Only one pending action is kept; a second prompt opened before the first closes
@@ -212,10 +216,16 @@ namespace DashboardClient.Controls
 
             if (res == MessageBoxResult.Yes)
             {
-                // Save may refuse without saving (an alarm graph with a zero threshold), yet
-                // changesSaved is still true and navigation goes on.
-                page.Save();
-                changesSaved = true;
+                // A refused save (an alarm graph with a zero threshold) throws, and the selection
+                // goes back to the page that keeps the edits.
+                try
+                {
+                    page.Save();
+                    changesSaved = true;
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
             else if (res == MessageBoxResult.No)
             {

@@ -79,7 +79,7 @@ namespace DashboardClient.Controls
 
     /// <summary>
     /// Asks to save or discard edits only when leaving a tab on an edit settings page; other
-    /// changes pass straight through.
+    /// changes are passed on at once.
     /// </summary>
     private void _TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
@@ -94,7 +94,12 @@ namespace DashboardClient.Controls
 
       //check this change only for edit pages
       if (!(BasePage.CurrentPage is EditSettingsPage))
+      {
+        if (TabSelectionChanged != null)
+          TabSelectionChanged(this, e);
+
         return;
+      }
 
       var itemFrom = e.RemovedItems[0] as TabItem;
       var itemTo = e.AddedItems[0] as TabItem;
@@ -159,15 +164,15 @@ namespace DashboardClient.Controls
       MessageBoxResult res = (sender as MessageBoxWindow).MessageBoxWindowResult;
       if (res == MessageBoxResult.Yes)
       {
-        // Saves or restores the current page, not the page stored in the window's Tag.
-        var page = BasePage.CurrentPage as ISaveChanges;
+        // Saves or restores the tab's page, stored in the window's Tag.
+        var page = (sender as MessageBoxWindow).Tag as ISaveChanges;
 
         page.Save();
         result = true;
       }
       else if (res == MessageBoxResult.No)
       {
-        var page = BasePage.CurrentPage as ISaveChanges;
+        var page = (sender as MessageBoxWindow).Tag as ISaveChanges;
 
         page.Restore();
         result = true;

@@ -54,7 +54,7 @@ namespace DashboardClient.Controls
                      _scale.LabelRotationMode = RotationMode.LabelFacesOutwards;
 
                      SingleSeries firstSeries = value.DataSeries.FirstOrDefault();
-                     if (firstSeries != null)
+                     if (firstSeries != null && firstSeries.Data.Count > 0)
                      {
                         // Only the newest reading of the first series is shown; the others are
                         // ignored.

@@ -146,7 +146,9 @@ namespace DashboardClient.Controls
                 ChartFontSize = (int) ChartSize.ExtraLarge;
 
             // The icon takes three fifths of the control height, e.g. 60 for a 100-high control.
-            NoDataControl.icon.Height = ActualHeight * 3 / 5;
+            // The base NoDataControl is null, so a control without one has no icon to size.
+            if (NoDataControl != null)
+                NoDataControl.icon.Height = ActualHeight * 3 / 5;
         }
 
         #endregion

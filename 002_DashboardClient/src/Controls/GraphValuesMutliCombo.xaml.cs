@@ -102,9 +102,10 @@ namespace DashboardClient.Controls
                     if (val.Name != PropertiesHelper.Resources.Properties.PropertyResources.All)
                     {
                         string valName = PropertiesHelper.Helper.GetEnumValueName(val.GetGraphValue());
-                        // If no list item has this name, the resulting exception is swallowed and
-                        // the remaining values stay unselected.
-                        List.FirstOrDefault(it => it.Name == valName).IsSelected = true;
+                        // A value with no list item of its name is passed over.
+                        var item = List.FirstOrDefault(it => it.Name == valName);
+                        if (item != null)
+                            item.IsSelected = true;
                     }
                 }
             }

@@ -78,14 +78,11 @@ namespace DashboardClient.Controls
 
 								SetThreshold(value.Threshold);
 
-								bool allZeros = false;
+								// Set only when every series reads zero throughout.
+								bool allZeros = true;
 								foreach (SingleSeries s in value.DataSeries)
 								{
-									if (s.Data.All(d => d.Value == 0))
-									{
-										allZeros = true;
-									}
-									else
+									if (!s.Data.All(d => d.Value == 0))
 									{
 										allZeros = false;
 									}
@@ -140,6 +137,8 @@ namespace DashboardClient.Controls
 						}
 						catch (Exception)
 						{
+							// A chart that could not be built shows the no-data notice.
+							_noDataControl.Visibility = System.Windows.Visibility.Visible;
 						}
 					}));
 			}
@@ -240,7 +239,9 @@ namespace DashboardClient.Controls
 
 		public override void SetThreshold(int threshold)
 		{
-			// The threshold is drawn as a red horizontal line at that Y value.
+			// The threshold is drawn as a red horizontal line at that Y value, in place of the
+			// line drawn for the previous one.
+			_lineChart.DefaultView.ChartArea.Annotations.Clear();
 			CustomGridLine YcustomLine = new CustomGridLine();
 			YcustomLine.YIntercept = threshold;
 			YcustomLine.Stroke = new SolidColorBrush(Colors.Red);

@@ -84,8 +84,8 @@ namespace DashboardClient.Controls
             LoadCompanyIcons(false);
             _mapRad.MouseMove += _mapRad_MouseMove;
             _mapRad.ZoomingFinished += new RoutedEventHandler(_mapRad_ZoomingFinished);
+            Unloaded += new RoutedEventHandler(Map_Unloaded);
 
-            AlarmController.Instance.AlarmsUpdated += AlarmsList_Updated;
             DesignerProperties.GetIsInDesignMode(this);
         }
 
@@ -148,7 +148,14 @@ namespace DashboardClient.Controls
         /// </summary>
         private void Map_Loaded(object sender, RoutedEventArgs e)
         {
+            // Alarms refresh the pins while the map is shown.
+            AlarmController.Instance.AlarmsUpdated += AlarmsList_Updated;
             PlacePinPoints();
+        }
+
+        private void Map_Unloaded(object sender, RoutedEventArgs e)
+        {
+            AlarmController.Instance.AlarmsUpdated -= AlarmsList_Updated;
         }
 
         #endregion Event Handling Methods
@@ -281,7 +288,7 @@ namespace DashboardClient.Controls
                 else if (!loc.IsEmpty)
                 {
                     pointMin.Latitude = Math.Max(pointMin.Latitude, loc.Latitude);
-                    pointMin.Longitude = Math.Max(pointMin.Longitude, loc.Longitude);
+                    pointMin.Longitude = Math.Min(pointMin.Longitude, loc.Longitude);
                 }
 
                 if (pointMax.IsEmpty)
@@ -291,7 +298,7 @@ namespace DashboardClient.Controls
                 else if (!loc.IsEmpty)
                 {
                     pointMax.Latitude = Math.Min(pointMax.Latitude, loc.Latitude);
-                    pointMax.Longitude = Math.Min(pointMax.Longitude, loc.Longitude);
+                    pointMax.Longitude = Math.Max(pointMax.Longitude, loc.Longitude);
                 }
             }
 
@@ -306,8 +313,8 @@ namespace DashboardClient.Controls
                 }
                 if (pointMin.Longitude == pointMax.Longitude)
                 {
-                    pointMin.Longitude = pointMin.Longitude + 1;
-                    pointMax.Longitude = pointMax.Longitude - 1;
+                    pointMin.Longitude = pointMin.Longitude - 1;
+                    pointMax.Longitude = pointMax.Longitude + 1;
                 }
 
                 lr = new LocationRect(pointMin, pointMax);

@@ -69,8 +69,8 @@ namespace DashboardClient.Controls
 
                             // Each pass overwrites the flag, so only the last series decides it:
                             // if that series ends at 0, every series is charted whatever its own
-                            // latest value.
-                            foreach (SingleSeries s in value.DataSeries)
+                            // latest value. A series without points is passed over here and below.
+                            foreach (SingleSeries s in value.DataSeries.Where(series => series.Data.Count > 0))
                             {
                                 if (s.Data.LastOrDefault().Value == 0)
                                     lastEntriesIsNull = true;
@@ -78,7 +78,7 @@ namespace DashboardClient.Controls
                                     lastEntriesIsNull = false;
                             }
 
-                            foreach (SingleSeries s in value.DataSeries)
+                            foreach (SingleSeries s in value.DataSeries.Where(series => series.Data.Count > 0))
                             {
                                 // The latest value is truncated to int before the test, so for
                                 // example 0.7 counts as 0 and that series is left out unless the
@@ -113,7 +113,11 @@ namespace DashboardClient.Controls
                         this._noDataControl.icon.Style = this.NoDataStyle();
                         this._noDataControl.Visibility = this.SetNoDataVisibility(value);
                     }
-                    catch (Exception) { }
+                    catch (Exception)
+                    {
+                        // A pie that could not be built shows the no-data notice.
+                        this._noDataControl.Visibility = Visibility.Visible;
+                    }
                 });
             }
         }

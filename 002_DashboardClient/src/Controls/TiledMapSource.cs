@@ -82,9 +82,10 @@ namespace DashboardClient.Controls
 
                 if (_tileDictionary.ContainsKey(tiledef))
                 {
+                    // A tile still on its way, or one the server lacks, has no address yet; the
+                    // reply invalidates the layer when the tile comes.
                     if (_tileDictionary[tiledef] == null)
                     {
-                        base.InvalidateTileLayer(tiledef.Level, tiledef.XPosition, tiledef.YPosition, 0);
                         return null;
                     }
                     return _tileDictionary[tiledef];

@@ -126,7 +126,9 @@ namespace DashboardClient.Controls
 
                 this.SizeChanged += (s, e) =>
                 {
+                    // The grid goes back to the control's size, so the zoom goes back to 1 with it.
                     _size = e.NewSize;
+                    _zoomValue = 1.0;
                     _zoomGrid.Width = this._size.Width;
                     _zoomGrid.Height = this._size.Height;
                     UpdateGraphSize();
@@ -518,6 +520,7 @@ namespace DashboardClient.Controls
         private void _transitionControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             this._size = e.NewSize;
+            this._zoomValue = 1.0;
             this._zoomGrid.Width = this._size.Width;
             this._zoomGrid.Height = this._size.Height;
             UpdateGraphSize();

@@ -55,8 +55,6 @@ namespace DashboardClient.Controls
             InitializeComponent();
             Loaded += new RoutedEventHandler(UserGraphsTable_Loaded);
             Unloaded += new RoutedEventHandler(UserGraphsTable_Unloaded);
-            DashboardConfiguratorPage.Current.GraphsModified += new EventHandler<DashboardConfiguratorPage.GraphEventArgs>(Current_GraphsModified);
-            LocalizedStrings.Instance.PropertyChanged +=new PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
         }
 
 
@@ -83,8 +81,9 @@ namespace DashboardClient.Controls
                 }
             }
             // The category combos of the selected row are rebuilt, because their item names come
-            // from enum descriptions and must follow the current language.
-            if (_selectedGraph != null)
+            // from enum descriptions and must follow the current language; a row out of view has
+            // none.
+            if (_selectedGraph != null && _userGraphsGrid.Columns[CAT1_COL].GetCellContent(_selectedGraph) != null)
             {
                 ComboBox cmb = (_userGraphsGrid.Columns[CAT1_COL].GetCellContent(_selectedGraph) as Grid).Children[1] as ComboBox;
                 SetCategoryCombo(cmb);
@@ -139,12 +138,15 @@ namespace DashboardClient.Controls
         void UserGraphsTable_Loaded(object sender, RoutedEventArgs e)
         {
             GraphController.Instance.SelectedOnDemand += new EventHandler<SelectedUserGraphArgs>(UserGraph_SelectedOnDemand);
+            DashboardConfiguratorPage.Current.GraphsModified += new EventHandler<DashboardConfiguratorPage.GraphEventArgs>(Current_GraphsModified);
+            LocalizedStrings.Instance.PropertyChanged +=new PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
         }
 
         void UserGraphsTable_Unloaded(object sender, RoutedEventArgs e)
         {
             GraphController.Instance.SelectedOnDemand -= new EventHandler<SelectedUserGraphArgs>(UserGraph_SelectedOnDemand);
-            
+            DashboardConfiguratorPage.Current.GraphsModified -= new EventHandler<DashboardConfiguratorPage.GraphEventArgs>(Current_GraphsModified);
+            LocalizedStrings.Instance.PropertyChanged -= new PropertyChangedEventHandler(LocalizedStrings_PropertyChanged);
         }
 
         void UserGraph_SelectedOnDemand(object sender, SelectedUserGraphArgs e)

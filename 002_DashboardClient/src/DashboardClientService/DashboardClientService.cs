@@ -99,9 +99,12 @@ namespace DashboardClient.DashboardClientService {
             return obj is Category && this.Type == (obj as Category).Type && this.Name == (obj as Category).Name;
         }
 
+        /// <summary>
+        /// From the same type and name that Equals compares, so equal categories hash alike.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Type.GetHashCode() ^ (this.Name ?? string.Empty).GetHashCode();
         }
         
         protected void RaisePropertyChanged(string propertyName) {
@@ -364,9 +367,12 @@ namespace DashboardClient.DashboardClientService {
             return obj is UserGraphValue && this.Type == (obj as UserGraphValue).Type && this.Name == (obj as UserGraphValue).Name;
         }
 
+        /// <summary>
+        /// From the same type and name that Equals compares, so equal values hash alike.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Type.GetHashCode() ^ (this.Name ?? string.Empty).GetHashCode();
         }
         
         protected void RaisePropertyChanged(string propertyName) {

@@ -91,6 +91,7 @@ namespace DashboardClient.DashboardClientService {
                             && (this.UserGraphs != null))) {
                     DashboardClient.DashboardClientService.UserGraph graph = this.UserGraphs.FirstOrDefault(g => (g.Id == childId));
                     if ((graph != null)) {
+                        DashboardClient.UserObjects.ChangesController.Instance.RemoveMonitoredObject(childId, childType);
                         this.UserGraphs.Remove(graph);
                     }
                 }

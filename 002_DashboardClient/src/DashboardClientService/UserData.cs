@@ -202,7 +202,8 @@ namespace DashboardClient.DashboardClientService
             }
             catch
             {
-                return true;
+                // A null or non-user object, or a permission group on one side only, is not equal.
+                return false;
             }
         }
 

@@ -778,7 +778,7 @@ namespace DashboardClient.Pages
             graph.Visible = Convert.ToBoolean(parse[(int)ParsedValues.VISIBLE]);
             graph.LocationNum = Convert.ToInt32(parse[(int)ParsedValues.LOCATION]);
             // Enum names are matched case-insensitively. An unknown name, a bad bool or a bad int
-            // throws rather than returning null, and ImportData rethrows it.
+            // throws rather than returning null, and ImportData counts the line as bad.
             graph.DataType = (TemplateType)Enum.Parse(typeof(TemplateType), parse[(int)ParsedValues.TYPE], true);
             graph.GraphType = (GraphType)Enum.Parse(typeof(GraphType), parse[(int)ParsedValues.DISPLAYTYPE], true);
             graph.History = (HistoryType)Enum.Parse(typeof(HistoryType), parse[(int)ParsedValues.INTERVAL], true);
@@ -874,7 +874,15 @@ namespace DashboardClient.Pages
                     line = reader.ReadLine(); // header line
                     while ((line = reader.ReadLine()) != null)
                     {
-                        UserGraph userGraph = ParseLine(line);
+                        UserGraph userGraph = null;
+                        try
+                        {
+                            userGraph = ParseLine(line);
+                        }
+                        catch (Exception)
+                        {
+                            // A malformed bool, number or enum name makes the line bad.
+                        }
                         // One bad line aborts the whole import before anything is removed, so the
                         // existing graphs stay as they are.
                         if (userGraph == null)
@@ -1001,10 +1009,14 @@ namespace DashboardClient.Pages
 
             for (int i = 0; i < t.Graphs.Count; i++)
             {
-                UserGraph newGraph = t.Graphs[i];
-                // The template's own graph objects are reused and re-targeted at the server, so
-                // their Id and TemplateID are overwritten and the template loses its references to
-                // them.
+                // A copy of the template's graph is re-targeted at the server, so the template keeps
+                // its own graphs, their Id and TemplateID.
+                UserGraph newGraph = new UserGraph();
+                newGraph.CopyObject(t.Graphs[i]);
+                newGraph.ValueType = t.Graphs[i].ValueType;
+                newGraph.Width = t.Graphs[i].Width;
+                newGraph.Height = t.Graphs[i].Height;
+                newGraph.Values = new ObservableCollection<UserGraphValue>(t.Graphs[i].Values);
                 newGraph.Id = -1;
                 newGraph.ServerID = s.Id;
                 newGraph.TemplateID = -1;

@@ -103,9 +103,15 @@ namespace DashboardClient.Pages
 
     void Instance_ServerUpdated(object sender, ServerEventArgs e)
     {
-      if (ServerController.Instance.SelectedDashboard != null && ServerController.Instance.SelectedDashboard.Id == e.SelectedServer.Id)
+      if (ServerController.Instance.SelectedDashboard != null && e.SelectedServer != null && ServerController.Instance.SelectedDashboard.Id == e.SelectedServer.Id)
       {
         ShowProperties(new PropertyServer(e.SelectedServer), e.SelectedServer.ServerName, AccordControl.PanelID.Server);
+      }
+
+      // Pins exist only once a map is loaded.
+      if (_map == null)
+      {
+        return;
       }
 
       // A site's pin is refreshed if it is the affected site or the server's own site; both checks
@@ -147,7 +153,11 @@ namespace DashboardClient.Pages
 
     public void LoadMap()
     {
-      // Each call adds a new Map to the grid, and _map points to the newest one.
+      // Each call replaces the grid's Map with a new one, and _map points to it.
+      if (_map != null)
+      {
+        _mapGrid.Children.Remove(_map);
+      }
       _map = new Map();
       _map.SetMapProviders(null);
       _map.Size = _mapSize;
@@ -237,6 +247,7 @@ namespace DashboardClient.Pages
         if (DashboardMonitor.IsLoading)
         {
           SetTransition();
+          DashboardMonitor.Select(ServerContainer.Item as Server);
         }
         else
         {

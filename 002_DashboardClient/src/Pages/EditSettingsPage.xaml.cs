@@ -461,7 +461,14 @@ namespace DashboardClient.Pages
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            Save();
+            try
+            {
+                Save();
+            }
+            catch (System.Exception)
+            {
+                // The page has already said why nothing was saved.
+            }
         }
 
         /// <summary>
@@ -529,6 +536,8 @@ namespace DashboardClient.Pages
                     btnSave.SetIcon(SitesPage.Current.IsNeedSave);
                 if (accordProp.IsNeedSave)
                     btnSave.SetIcon(accordProp.IsNeedSave);
+                // Tells the caller of ISaveChanges that nothing was saved.
+                throw;
             }
         }
 

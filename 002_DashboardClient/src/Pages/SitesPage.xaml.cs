@@ -232,8 +232,9 @@ namespace DashboardClient.Pages
             this._lblResult.Text = string.Format(MessageResources.Administration_TileNotFound, e.ZoomLevel);
 
             this._clearLblTimer.Interval = new TimeSpan(0, 0, 0, 3, 0);
-            // Adds one more handler to the same timer on every call; the tick stops the timer, so
-            // the label is still cleared once per run.
+            // Removed before it is added, so the timer keeps one handler however many tiles are
+            // missing; the tick stops the timer, so the label is cleared once per run.
+            this._clearLblTimer.Tick -= new EventHandler(clearLblTimer_Tick);
             this._clearLblTimer.Tick += new EventHandler(clearLblTimer_Tick);
             this._clearLblTimer.Start();
         }

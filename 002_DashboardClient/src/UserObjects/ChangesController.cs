@@ -176,7 +176,8 @@ namespace DashboardClient.UserObjects
         void KeepAliveCompleted(object sender, KeepAliveCompletedEventArgs e)
         {
             KeepAliveContext context = e.UserState as KeepAliveContext;
-            context.Changes = e.Result;
+            // A failed call brings no changes; the worker is woken all the same.
+            context.Changes = e.Error == null ? e.Result : null;
             // Takes the lock the worker released inside Monitor.Wait, then wakes it.
             lock (context)
             {

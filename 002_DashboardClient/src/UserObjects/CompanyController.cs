@@ -150,7 +150,8 @@ namespace DashboardClient.UserObjects
             SiteController.Instance.SelectedSite = SiteController.Instance.SitesCollection.FirstOrDefault();
             // The dashboard selection is cleared first, so with no servers nothing stays selected.
             ServerController.Instance.SelectedDashboard = null;
-            SiteController.Instance.SelectedSite.IsSelected = true;
+            if (SiteController.Instance.SelectedSite != null)
+                SiteController.Instance.SelectedSite.IsSelected = true;
             if (ServerController.ServerCollection.Count() > 0)
             {
                 ServerController.Instance.ChangeCurrent(ServerController.ServerCollection.FirstOrDefault());

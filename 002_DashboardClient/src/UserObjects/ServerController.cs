@@ -227,9 +227,10 @@ namespace DashboardClient.UserObjects
                     // Order. For example, with orders 1, 3 and 5 and this server at 4, the index
                     // is 2.
                     int index = site.Servers.Where(s => s.Order < currServer.Order && s.Id != currServer.Id).Count();
-                    // The server is moved only when that position is nonzero and differs from its
-                    // index in the flattened list of all sites.
-                    if (index > 0 && index != ServerCollection.IndexOf(currServer)) {
+                    // The server is moved only when that position differs from its index in its
+                    // site.
+                    int position = site.Servers.IndexOf(currServer);
+                    if (position >= 0 && index != position) {
                         site.Servers.Remove(currServer);
                         site.Servers.Insert(index, currServer);
                     }
@@ -405,10 +406,10 @@ namespace DashboardClient.UserObjects
                     SetIndex(ref nextIndex);
                 }
                 NextData = ServerCollection[nextIndex];
-                // The index moves past the current server whatever the direction, so the next
-                // forward call starts at the following slot. For example, with 3 servers and
-                // current 2, the index becomes 3 and SetIndex wraps it to 0.
-                _currIndex++;
+                // The index moves past the current server in the direction of travel, so the next
+                // call starts at the following slot. For example, with 3 servers and current 2, the
+                // index becomes 3 forward, which SetIndex wraps to 0, or 1 backward.
+                _currIndex += forward ? 1 : -1;
             }
 
             AssignData();
@@ -630,6 +631,8 @@ namespace DashboardClient.UserObjects
             if (_updateTimer != null) {
                 _isTimerEnabled = false;
                 _updateTimer.Dispose();
+                // Cleared, so StartCollectData creates a new timer.
+                _updateTimer = null;
             }
         } //отключение таймера необходимого для рассылки запросов
 
@@ -650,7 +653,8 @@ namespace DashboardClient.UserObjects
                         {
                             // The post-increment compares the old count, so an empty reply retries
                             // every 5 seconds while the counter reads 0 to 3, which is four short
-                            // retries; after that the timer goes back to the normal period.
+                            // retries; after that the timer goes back to the normal period. A reply
+                            // with data resets the counter.
                             if (_retries++ <= MAX_RETRIES)
                             {
                                 _updateTimer.Change(5000, 5000);
@@ -661,6 +665,7 @@ namespace DashboardClient.UserObjects
                             }
                             return;
                         }
+                        _retries = 0;
                         foreach (CollectionSeries collectionSeries in listOfCollectionSeries)
                         {
                             UserGraph userGraph = server.Graphs.FirstOrDefault(g => g.Id == collectionSeries.Id);

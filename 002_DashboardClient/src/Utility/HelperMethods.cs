@@ -174,8 +174,8 @@ namespace DashboardClient.Utility
                     }
                 }
 
-                // Any exception above leaves the list partly built and CulturesLoaded is not
-                // raised.
+                // Any exception above leaves the list partly built; CulturesLoaded is raised for
+                // it all the same.
                 if (CulturesLoaded != null)
                 {
                     CulturesLoaded(null,null);
@@ -183,6 +183,10 @@ namespace DashboardClient.Utility
             }
             catch (Exception ex)
             {
+                if (CulturesLoaded != null)
+                {
+                    CulturesLoaded(null, null);
+                }
             }
             
         }

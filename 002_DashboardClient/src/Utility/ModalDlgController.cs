@@ -32,6 +32,8 @@ namespace DashboardClient.Utility
             // Each call replaces the stored dialog, so UpdateLayot always resizes the most
             // recently shown one.
             _dialog = new ModalDialog();
+            _dialog._title.Text = title;
+            _dialog._propertyGrid.SelectedObject = new PropertySite(obj);
             SetInnerControl(_dialog);
         }
 

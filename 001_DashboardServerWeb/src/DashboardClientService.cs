@@ -581,8 +581,7 @@ namespace DashboardServer.Web
         {
             try
             {
-                UserData user = Managers.UserManager.Instance.GetCurrentUser();
-                return user;
+                return Managers.UserManager.Instance.GetCurrentUser();
             }
             catch (Exception e)
             {

@@ -197,7 +197,7 @@ namespace DashboardServer.Web
         /// the licence's servers limit, and is told ConfigUpdated, with the stored timestamp, when
         /// its configuration is newer than the one it sent.
         /// </summary>
-        public void KeepAlive(string serverName, int liceseSiteId, ref DateTime timestamp, string connKey, ref ConnectionStatus status, ServerParams serverParams)
+        public void KeepAlive(string serverName, int licenseSiteId, ref DateTime timestamp, string connKey, ref ConnectionStatus status, ServerParams serverParams)
         {
             using (DashboardContext context = new DashboardContext())
             {
@@ -229,7 +229,7 @@ namespace DashboardServer.Web
                 }
 
                 int serverId = serverRow.ID;
-                var license = context.DataSet.License.FirstOrDefault(l => l.SiteID == liceseSiteId && l.IsValid && IsAccepted(l.Data) &&
+                var license = context.DataSet.License.FirstOrDefault(l => l.SiteID == licenseSiteId && l.IsValid && IsAccepted(l.Data) &&
                     context.DataSet.Server.Count(s => s.LicenseID == l.ID && s.ID != serverId) < l.ServersLimit);
                 int licenseId = license == null ? 0 : license.ID;
                 if (serverRow.LicenseID != licenseId || serverRow.IsOnline != (licenseId != 0))

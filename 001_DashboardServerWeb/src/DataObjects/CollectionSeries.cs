@@ -175,12 +175,9 @@ namespace DashboardServer.Web.DataObjects
 			// value list yields an empty result.
 			foreach (SingleSeries serie in this._dataSeries)
             {
-                // Copied into a local so the lambda below captures this iteration's series rather
-                // than the loop variable, which C# 4 shares across iterations.
-                SingleSeries curSerie = serie;
                 // Matching is by substring and is case-sensitive: a series named "CPU" also
                 // matches a value named "CPU Total".
-                if (values.FirstOrDefault(v => v.Name.Contains(curSerie.Name)) != null)
+                if (values.FirstOrDefault(v => v.Name.Contains(serie.Name)) != null)
                 {
                     filteredSeries.Add(serie);
                 }

@@ -191,7 +191,6 @@ namespace DashboardServer.Web.DataObjects
             resultRow.SiteID = SiteID;
             resultRow.Order = Order;
             resultRow.URL = ServerURL;
-            // WanURL is written twice; both writes store the same value.
             resultRow.WanURL = WanURL;
             resultRow.Toggle = Toggle;
             resultRow.ConfigTimestamp = ConfigTimestamp;
@@ -205,7 +204,6 @@ namespace DashboardServer.Web.DataObjects
             resultRow.Country = Country;
             resultRow.City = City;
             resultRow.Address = Address;
-            resultRow.WanURL = WanURL;
 
             // Uses local time, so LastCommumication must hold local time too, or the offset shifts
             // the result.

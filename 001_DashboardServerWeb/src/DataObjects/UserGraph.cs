@@ -128,7 +128,6 @@ namespace DashboardServer.Web.DataObjects
 			row.ValueType = (int)ValueType;
 			row.Threshold = Threshold;
 			row.IsAlarm = IsAlarm;
-			row.History = (int)History;
 			row.Location = LocationNum;
 			row.IsThreshCrossed = IsThreshCrossed;
 		}

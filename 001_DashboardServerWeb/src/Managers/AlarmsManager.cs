@@ -51,13 +51,13 @@ namespace DashboardServer.Web.Managers
             using (DashboardContext ctx = new DashboardContext())
             {
                 DashboardConfig.UserGraphRow graph = ctx.DataSet.UserGraph.
-                    FirstOrDefault<DashboardConfig.UserGraphRow>(gr => gr.ID == data.Id && gr.ServerID == data.ServerID);
+                    FirstOrDefault(gr => gr.ID == data.Id && gr.ServerID == data.ServerID);
                 if(graph != null && graph.IsAlarm)
                 {
                     // A series counts as crossing when any one of its values is at or above the
                     // threshold; equal to the threshold counts.
-                    SingleSeries[] series = data.DataSeries.Where<SingleSeries>(d => d.Data.FirstOrDefault<DataEntry>(v => v.Value >= graph.Threshold ) != null ).ToArray();
-                    if(series.FirstOrDefault<SingleSeries>() != null)
+                    SingleSeries[] series = data.DataSeries.Where(d => d.Data.FirstOrDefault(v => v.Value >= graph.Threshold ) != null ).ToArray();
+                    if(series.FirstOrDefault() != null)
                     {
                         // IsThreshCrossed latches after an alarm is raised, so one crossing gives
                         // one alarm. It is reset only when no series reaches the threshold, so the
@@ -72,8 +72,8 @@ namespace DashboardServer.Web.Managers
                             // the alarm is still raised.
                             if (values.Count() == 1)
                             {
-                                SingleSeries s = data.DataSeries.FirstOrDefault<SingleSeries>(d => d.Name ==  values.FirstOrDefault<DashboardConfig.UserGraphValueRow>().Name  );
-                                if (s != null && s.Data.FirstOrDefault<DataEntry>(v => v.Value >= graph.Threshold ) == null )
+                                SingleSeries s = data.DataSeries.FirstOrDefault(d => d.Name ==  values.FirstOrDefault().Name  );
+                                if (s != null && s.Data.FirstOrDefault(v => v.Value >= graph.Threshold ) == null )
                                 {
                                     return;
                                 }
@@ -122,18 +122,18 @@ namespace DashboardServer.Web.Managers
                 }
                 try
                 {
-                    DashboardConfig.ServerRow srvtrow = ctx.DataSet.Server.FirstOrDefault<DashboardConfig.ServerRow>(sr => sr.Name == serverName);
-                    if (srvtrow != null)
+                    DashboardConfig.ServerRow serverRow = ctx.DataSet.Server.FirstOrDefault(sr => sr.Name == serverName);
+                    if (serverRow != null)
                     {
                         foreach (DashboardAlarm alarm in alarmsList)
                         {
                             // The sender's server ID is replaced by the local row ID before
                             // matching, so stored rows and lookups use the same key.
-                            alarm.ServerID = srvtrow.ID;
+                            alarm.ServerID = serverRow.ID;
                             // An alarm counts as already stored when server, creation date,
                             // parameters, text and type all match. That row is updated in place
                             // instead of being added again, and no change is recorded.
-                            DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault<DashboardConfig.AlarmsRow>(al => al.ServerID == alarm.ServerID && al.CreationDate == alarm.Createdate && al.Parameters == alarm.Parameters && al.Text == alarm.Message && al.Type == alarm.Type.ToString());
+                            DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault(al => al.ServerID == alarm.ServerID && al.CreationDate == alarm.Createdate && al.Parameters == alarm.Parameters && al.Text == alarm.Message && al.Type == alarm.Type.ToString());
                             if (a != null)
                             {
                                 alarm.ToAlarmRow(ref a);
@@ -171,7 +171,7 @@ namespace DashboardServer.Web.Managers
             List<DashboardAlarm> alarmsList = new List<DashboardAlarm>();
             using (DashboardContext ctx = new DashboardContext())
             {
-                List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.ToList<DashboardConfig.AlarmsRow>();
+                List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.ToList();
                 foreach (DashboardConfig.AlarmsRow a in alarms)
                 {
                     DashboardAlarm da = new DashboardAlarm();
@@ -189,7 +189,7 @@ namespace DashboardServer.Web.Managers
             using (DashboardContext ctx = new DashboardContext())
             {
                 ObservableCollection<DashboardAlarm> alarmsList = new ObservableCollection<DashboardAlarm>();
-                List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.Where<DashboardConfig.AlarmsRow>(a => a.Status == status).ToList<DashboardConfig.AlarmsRow>();
+                List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.Where(a => a.Status == status).ToList();
                 foreach (DashboardConfig.AlarmsRow a in alarms)
                 {
                     DashboardAlarm da = new DashboardAlarm();
@@ -205,7 +205,7 @@ namespace DashboardServer.Web.Managers
         {
             using (DashboardContext ctx = new DashboardContext())
             {
-                DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault<DashboardConfig.AlarmsRow>(al => al.ID == alarmID);
+                DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault(al => al.ID == alarmID);
                 if (a == null)
                 {
                     // Missing IDs throw instead of being ignored, so callers must handle this.
@@ -224,7 +224,7 @@ namespace DashboardServer.Web.Managers
             {
                 using (DashboardContext ctx = new DashboardContext())
                 {
-                    List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.Where<DashboardConfig.AlarmsRow>(al => al.GraphID == graphID).ToList<DashboardConfig.AlarmsRow>();
+                    List<DashboardConfig.AlarmsRow> alarms = ctx.DataSet.Alarms.Where(al => al.GraphID == graphID).ToList();
                     foreach (DashboardConfig.AlarmsRow a in alarms)
                     {
                         //save the change before its deleted. if deleted no reference ID
@@ -248,7 +248,7 @@ namespace DashboardServer.Web.Managers
         {
             using (DashboardContext ctx = new DashboardContext())
             {
-                DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault<DashboardConfig.AlarmsRow>(al => al.ID == alarmID);
+                DashboardConfig.AlarmsRow a = ctx.DataSet.Alarms.FirstOrDefault(al => al.ID == alarmID);
                 if (a == null)
                 {
                     throw new InvalidOperationException(PropertiesHelper.Resources.Exceptions.ExceptionsResources.Dashboard_Alarm_NotExists);

@@ -100,34 +100,33 @@ namespace DashboardServer.Web.Managers
                     throw new ArgumentNullException(ExceptionsResources.Dashboard_NullReference); 
                 }
 
-				IEnumerable<UserGraphRow> enumerable = context.DataSet.UserGraph
-					.Where(predicate);
-				List<UserGraph> list = enumerable.Select(graphs => new UserGraph
+				List<UserGraph> list = context.DataSet.UserGraph
+					.Where(predicate).Select(graphRow => new UserGraph
 					{
-						Id = graphs.ID,
-						DataType = (TemplateType)Helper.ParseEnum(typeof(TemplateType), graphs.DataType),
-						Category1 = GetCategory(graphs.ID, 0),
-						Category2 = GetCategory(graphs.ID, 1),
-						Values = GetValues(graphs.ID),
-						IsRelative = graphs.IsRelative,
-						Height = graphs.height,
-						ServerID = (type == typeof(Server) ? graphs.ServerID : EMPTY_PARENT_ID),
-						TemplateID = (type == typeof(Template) ? graphs.TemplateID : EMPTY_PARENT_ID),
-						Visible = graphs.Visible,
-						Width = graphs.width,
-						X = graphs.X,
-						Y = graphs.Y,
-						Name = graphs.Name,
-						GraphType = (GraphType)((int)graphs.GraphType),
-						ValueType = (GraphValue)((int)graphs.ValueType),
-						Threshold = graphs.Threshold,
-						IsAlarm = graphs.IsAlarm,
-						History = (HistoryType)((int)graphs.History),
-						LocationNum = graphs.Location,
-						IsThreshCrossed = graphs.IsThreshCrossed
-					}).ToList<UserGraph>();
+						Id = graphRow.ID,
+						DataType = (TemplateType)Helper.ParseEnum(typeof(TemplateType), graphRow.DataType),
+						Category1 = GetCategory(graphRow.ID, 0),
+						Category2 = GetCategory(graphRow.ID, 1),
+						Values = GetValues(graphRow.ID),
+						IsRelative = graphRow.IsRelative,
+						Height = graphRow.height,
+						ServerID = (type == typeof(Server) ? graphRow.ServerID : EMPTY_PARENT_ID),
+						TemplateID = (type == typeof(Template) ? graphRow.TemplateID : EMPTY_PARENT_ID),
+						Visible = graphRow.Visible,
+						Width = graphRow.width,
+						X = graphRow.X,
+						Y = graphRow.Y,
+						Name = graphRow.Name,
+						GraphType = (GraphType)graphRow.GraphType,
+						ValueType = (GraphValue)graphRow.ValueType,
+						Threshold = graphRow.Threshold,
+						IsAlarm = graphRow.IsAlarm,
+						History = (HistoryType)graphRow.History,
+						LocationNum = graphRow.Location,
+						IsThreshCrossed = graphRow.IsThreshCrossed
+					}).ToList();
 				// Graphs are returned in LocationNum order.
-				return list.OrderBy((UserGraph l) => l.LocationNum).ToList<UserGraph>();
+				return list.OrderBy(l => l.LocationNum).ToList();
             }
         }
 
@@ -407,14 +406,14 @@ namespace DashboardServer.Web.Managers
                 // ServerID must be set before CalculateChanges copies it, because GetGraphData
                 // picks a server's entries by ServerID. If no server row has this name, ServerID
                 // keeps the value it arrived with.
-                foreach (CollectionSeries census in dataStatistic)
+                foreach (CollectionSeries series in dataStatistic)
                 {
                     if (server != null)
                     {
-                        census.ServerID = server.ID;
+                        series.ServerID = server.ID;
                     }
-                    CalculateChanges(census);
-                    AlarmsManager.Instance.CreateDashboardAlarms(census);
+                    CalculateChanges(series);
+                    AlarmsManager.Instance.CreateDashboardAlarms(series);
                 }
             }
             return true;

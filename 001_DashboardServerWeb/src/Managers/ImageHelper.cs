@@ -19,7 +19,6 @@ namespace DashboardServer.Web.Managers
 		private const string errorMessage = "Could not recognise image format.";
 
 		private static Dictionary<byte[], Func<BinaryReader, Size>> imageFormatDecoders;
-		private static Func<byte[], int> er;
 
 		#endregion
 
@@ -68,7 +67,7 @@ namespace DashboardServer.Web.Managers
 			// for the decoder. Unread slots are still zero and no key contains zero, so a longer
 			// key cannot match early. A stream shorter than the match gets EndOfStreamException
 			// from ReadByte, which is not caught here.
-			int maxMagicBytesLength = imageFormatDecoders.Keys.OrderByDescending<byte[], int>(x => x.Length).First<byte[]>().Length;
+			int maxMagicBytesLength = imageFormatDecoders.Keys.OrderByDescending(x => x.Length).First().Length;
 
 			byte[] magicBytes = new byte[maxMagicBytesLength];
 
@@ -100,7 +99,7 @@ namespace DashboardServer.Web.Managers
 			return true;
 		}
 
-		private static short ReadLittleEndianInt16(this BinaryReader binaryReader)
+		private static short ReadBigEndianInt16(this BinaryReader binaryReader)
 		{
 			byte[] bytes = new byte[sizeof(short)];
 			// Fills the array back to front, so the first byte read ends up most significant. On a
@@ -112,7 +111,7 @@ namespace DashboardServer.Web.Managers
 			return BitConverter.ToInt16(bytes, 0);
 		}
 
-		private static int ReadLittleEndianInt32(this BinaryReader binaryReader)
+		private static int ReadBigEndianInt32(this BinaryReader binaryReader)
 		{
 			byte[] bytes = new byte[sizeof(int)];
 			for (int i = 0; i < sizeof(int); i += 1)
@@ -145,8 +144,8 @@ namespace DashboardServer.Web.Managers
 			// Skips the first chunk's length and type after the 8-byte signature, reaching the
 			// width and height in its data.
 			binaryReader.ReadBytes(8);
-			int width = binaryReader.ReadLittleEndianInt32();
-			int height = binaryReader.ReadLittleEndianInt32();
+			int width = binaryReader.ReadBigEndianInt32();
+			int height = binaryReader.ReadBigEndianInt32();
 			return new Size(width, height);
 		}
 
@@ -159,14 +158,14 @@ namespace DashboardServer.Web.Managers
 			while (binaryReader.ReadByte() == 0xff)
 			{
 				byte marker = binaryReader.ReadByte();
-				short chunkLength = binaryReader.ReadLittleEndianInt16();
+				short chunkLength = binaryReader.ReadBigEndianInt16();
 
 				if (marker == 0xc0)
 				{
 					binaryReader.ReadByte();
 
-					int height = binaryReader.ReadLittleEndianInt16();
-					int width = binaryReader.ReadLittleEndianInt16();
+					int height = binaryReader.ReadBigEndianInt16();
+					int width = binaryReader.ReadBigEndianInt16();
 					return new Size(width, height);
 				}
 
@@ -239,8 +238,8 @@ namespace DashboardServer.Web.Managers
 			// a 48x48 canvas and a 64x32 warning, the ratios are 40/64 = 0.625 and 40/32 = 1.25.
 			// Taking the smaller keeps the aspect ratio and gives 40x20. A warning smaller than
 			// the target is enlarged.
-			var possibleWidthRatio = (double)(canvasWidth * 5 / 6) / (double)original.Width;
-			var possibleHeightRatio = (double)(canvasHeight * 5 / 6) / (double)original.Height;
+			var possibleWidthRatio = (double)(canvasWidth * 5 / 6) / original.Width;
+			var possibleHeightRatio = (double)(canvasHeight * 5 / 6) / original.Height;
 			var RatioToMinify = Math.Min(possibleWidthRatio, possibleHeightRatio);
 			var newHeight = Convert.ToInt32(original.Height * RatioToMinify);
 			var newWidth = Convert.ToInt32(original.Width * RatioToMinify);

@@ -31,7 +31,7 @@ namespace DashboardServer.Web.Managers
         private const string COMPRESSED_FILE_NAME_PREFIX = "TILES_";
         private const int COMPRESSED_FILE_MAX_ERRORS_ALLOWED = 10;
         private const int MAX_OFFLINE_ZOOM_LEVEL = 8;
-        private const string IOCN_RELATIVE_DIR = "Icons";
+        private const string ICON_RELATIVE_DIR = "Icons";
         private const int MAX_ICON_FILE_SIZE_IN_BYTES = 256000;
         private const string ICON_WARNING = @"System/exclamation.png";
         private static readonly string[] ICON_FILE_EXTENTIONS = { "png", "jpg", "jpeg", "gif", "bmp" };
@@ -97,7 +97,7 @@ namespace DashboardServer.Web.Managers
         }
         private string GetIconsFolder()
         {
-            return Path.Combine(HostingEnvironment.ApplicationPhysicalPath, IOCN_RELATIVE_DIR);
+            return Path.Combine(HostingEnvironment.ApplicationPhysicalPath, ICON_RELATIVE_DIR);
         }
 
         private string PrepareNewTiles(string compressedFileName, string strTempFolder, string strTargetFolder)
@@ -500,7 +500,7 @@ namespace DashboardServer.Web.Managers
             switch (mode)
             {
                 case Company.IconMode.Normal:
-                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", IOCN_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
+                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", ICON_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
                                                 DateTime.UtcNow), UriKind.RelativeOrAbsolute);
                 case Company.IconMode.Grayscale:
                     //check if new file exists
@@ -517,7 +517,7 @@ namespace DashboardServer.Web.Managers
                         }
                         newImage.Save(strOutPutFile, ImageFormat.Png);
                     }
-                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", IOCN_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
+                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", ICON_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
                         DateTime.UtcNow), UriKind.RelativeOrAbsolute);
                 case Company.IconMode.OverlayErrorSign:
                     //check if new file exists
@@ -537,7 +537,7 @@ namespace DashboardServer.Web.Managers
                         }
                         newImage.Save(strOutPutFile, ImageFormat.Png);
                     }
-                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", IOCN_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
+                    return new Uri(string.Format("{0}/{1}?TimeStamp=[{2}]?", ICON_RELATIVE_DIR, GetCompanyIconName(mode, extention[extention.Count()-1]), 
                         DateTime.UtcNow), UriKind.RelativeOrAbsolute);
             }
             return null;

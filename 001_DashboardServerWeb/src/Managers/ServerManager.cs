@@ -103,8 +103,7 @@ namespace DashboardServer.Web.Managers
                 server.ConfigTimestamp = timestamp;
                 server.Toggle = false;
                 server.URL = url;
-                string wanUrl = "http://" + serverParams.ServerWanName + "/" + serverParams.VirtualPath;
-                server.WanURL = wanUrl;
+                server.WanURL = "http://" + serverParams.ServerWanName + "/" + serverParams.VirtualPath;
                 server.LastCommunication = lastComm;
                 server.LastDBBackup = serverParams.LastDbBackup;
                 server.LastGlobalDiscoveryScan = serverParams.LastDiscovery;

@@ -142,8 +142,8 @@ namespace DashboardServer.Web.Managers {
         public List<DataObjects.UserData> GetAllUsers() {
             using (UserContext context = new UserContext()) {
                 List<DataObjects.UserData> result = new List<UserData>();
-                List<UsersRow> users = context.DataSet._Users.ToList<UsersRow>();
-                List<PermissionsRow> permissions = context.DataSet.Permissions.ToList<PermissionsRow>();
+                List<UsersRow> users = context.DataSet._Users.ToList();
+                List<PermissionsRow> permissions = context.DataSet.Permissions.ToList();
 
                 if (users != null && permissions != null) {
                     foreach (UsersRow userrow in users) {
@@ -203,7 +203,7 @@ namespace DashboardServer.Web.Managers {
         internal List<PermissionGroup> GetUsersPermissionsGroup() {
             using (UserContext context = new UserContext()) {
                 List<PermissionGroup> result = new List<PermissionGroup>();
-                List<PermissionsRow> groups = context.DataSet.Permissions.ToList<PermissionsRow>();
+                List<PermissionsRow> groups = context.DataSet.Permissions.ToList();
                 if (groups != null) {
                     foreach (PermissionsRow permission in groups) {
                         PermissionGroup p = new PermissionGroup();

@@ -288,23 +288,23 @@ namespace DashboardClient.Controls
         private void ReloadTransitionControls(string triggeredServerName)
         {
             //Updates Transition Content
-            bool flag = false;
+            bool isShown = false;
 
             if (triggeredServerName == "SelectedDashboard")
             {
                 this._transitionControlLeft.DataContext = ServerController.Instance.SelectedDashboard;
 
-                flag = this.CurrentMode == ViewMode.Single && ServerController.Instance.SelectedDashboard != null;
+                isShown = this.CurrentMode == ViewMode.Single && ServerController.Instance.SelectedDashboard != null;
             }
             else if(triggeredServerName == "NextData")
             {
                 this._transitionControlRight.DataContext = ServerController.Instance.NextData;
 
-                flag = this.CurrentMode == DashboardClientService.ViewMode.Double && ServerController.Instance.NextData != null;
+                isShown = this.CurrentMode == DashboardClientService.ViewMode.Double && ServerController.Instance.NextData != null;
             }
 
 
-            if (flag)
+            if (isShown)
             {
                 // Cancels any running load when the shown panel changes, then waits briefly
                 // because cancellation is only seen between steps.

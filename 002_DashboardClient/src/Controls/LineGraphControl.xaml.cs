@@ -254,26 +254,26 @@ namespace DashboardClient.Controls
 		/// </summary>
 		private int GetNumOfTicks(HistoryType historyType)
 		{
-			int num = 0;
+			int numOfTicks = 0;
 			switch (historyType)
 			{
 				case HistoryType.Hour:
-					num = 30;
+					numOfTicks = 30;
 					break;
 				case HistoryType.Day:
-					num = 24;
+					numOfTicks = 24;
 					break;
 				case HistoryType.Week:
-					num = 28;
+					numOfTicks = 28;
 					break;
 				case HistoryType.Month:
-					num = 30;
+					numOfTicks = 30;
 					break;
 				default:
-					num = 30;
+					numOfTicks = 30;
 					break;
 			}
-			return num;
+			return numOfTicks;
 		}
 
 		public override void Clear()

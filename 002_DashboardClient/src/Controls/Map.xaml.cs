@@ -337,8 +337,7 @@ namespace DashboardClient.Controls
         /// <returns></returns>
         internal List<SiteMapPinPoint> GetPinPoints()
         {
-            List<SiteMapPinPoint> itemsList = _informationLayer.Items.Cast<SiteMapPinPoint>().ToList();
-            return itemsList;
+            return _informationLayer.Items.Cast<SiteMapPinPoint>().ToList();
         }
 
         internal void UpdatePinPoint(Site modifiedSite, bool setFocus = false)

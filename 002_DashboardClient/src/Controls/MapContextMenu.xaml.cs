@@ -172,8 +172,7 @@ namespace DashboardClient.Controls {
           DataGridRow row = GetClickedElement<DataGridRow>();
           if (row != null)
           {
-            DashboardClientService.DashboardAlarm alarm = row.DataContext as DashboardClientService.DashboardAlarm;
-            return alarm;
+            return row.DataContext as DashboardClientService.DashboardAlarm;
           }
           return null;
         }

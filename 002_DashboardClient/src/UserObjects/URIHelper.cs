@@ -13,9 +13,7 @@ namespace DashboardClient.UserObjects
         {
             get
             {
-                var docUri = HtmlPage.Document.DocumentUri; 
-               
-                return docUri;
+                return HtmlPage.Document.DocumentUri;
             }
         }
 

@@ -13,14 +13,14 @@ namespace DashboardServer.Web.Managers
         /// Created eagerly by the static initializer, so every caller shares one instance for the
         /// life of the application domain.
         /// </summary>
-        private static ConfigurationManager m_Instanse = new ConfigurationManager();
+        private static ConfigurationManager _instance = new ConfigurationManager();
         public bool IsDebugLogEnabled { get; set; }
         private ConfigurationManager()
         {
         }
         public static ConfigurationManager Instance
         {
-            get { return m_Instanse; }
+            get { return _instance; }
         }
 
         public DashboardConfiguration GetDashbordConfig()
@@ -80,11 +80,11 @@ namespace DashboardServer.Web.Managers
             var resourcesFile = Path.Combine(HostingEnvironment.ApplicationPhysicalPath, "DefaultLanguage.xml");
             if (File.Exists(resourcesFile))
             {
-                var xElemt = XElement.Load(resourcesFile);
+                var languageElement = XElement.Load(resourcesFile);
                 using (var context = new DashboardContext())
                 {
                     var dc = context.DataSet.DashboardConfigur.FirstOrDefault();
-                    dc.DefaultLanguage = xElemt.Value;
+                    dc.DefaultLanguage = languageElement.Value;
                     ChangesManager.Instance.SetChange(0, "DashboardConfiguration", ChangeStatus.Update);
                 }
                 // Deleted only after the context is disposed, so if saving throws, the file

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.ServiceModel;
 using System.Collections.ObjectModel;
-using PropertiesHelper.Messages;
+using PropertiesHelper.Resources.Messages;
 
 using DashboardClient.DashboardClientService;
 using PropertiesHelper.Resources.Captions;

@@ -217,15 +217,7 @@ namespace DashboardServer.Web
                 else
                 {
                     serverRow.LastCommunication = DateTime.Now;
-                    serverRow.WanURL = "http://" + serverParams.ServerWanName + "/" + serverParams.VirtualPath;
-                    serverRow.LastDBBackup = serverParams.LastDbBackup;
-                    serverRow.LastGlobalDiscoveryScan = serverParams.LastDiscovery;
-                    serverRow.NumOfBuildings = serverParams.NumOfBuilding;
-                    serverRow.NumOfFloors = serverParams.NumOfFloors;
-                    serverRow.NumOfRooms = serverParams.NumOfRooms;
-                    serverRow.Country = serverParams.Country;
-                    serverRow.City = serverParams.City;
-                    serverRow.Address = serverParams.Address;
+                    ServerManager.SetServerParams(serverRow, serverParams);
                 }
 
                 int serverId = serverRow.ID;

@@ -103,16 +103,8 @@ namespace DashboardServer.Web.Managers
                 server.ConfigTimestamp = timestamp;
                 server.Toggle = false;
                 server.URL = url;
-                server.WanURL = "http://" + serverParams.ServerWanName + "/" + serverParams.VirtualPath;
                 server.LastCommunication = lastComm;
-                server.LastDBBackup = serverParams.LastDbBackup;
-                server.LastGlobalDiscoveryScan = serverParams.LastDiscovery;
-                server.NumOfBuildings = serverParams.NumOfBuilding;
-                server.NumOfFloors = serverParams.NumOfFloors;
-                server.NumOfRooms = serverParams.NumOfRooms;
-                server.Address = serverParams.Address;
-                server.Country = serverParams.Country;
-                server.City = serverParams.City;
+                SetServerParams(server, serverParams);
                 // A new server starts online. The next tick sets it offline if its licence id is 0
                 // or its last communication is too old.
                 server.IsOnline = true;
@@ -122,6 +114,22 @@ namespace DashboardServer.Web.Managers
                 context.DataSet.Server.AddServerRow(server);
                 ChangesManager.Instance.SetChange(server.ID, "Server", server.SiteID, "Site", DashboardServer.Web.DataObjects.ChangeStatus.Insert);
             }
+        }
+
+        /// <summary>
+        /// Stores what a site server reports of itself, when it is added and at each KeepAlive.
+        /// </summary>
+        internal static void SetServerParams(ServerRow server, ServerParams serverParams)
+        {
+            server.WanURL = "http://" + serverParams.ServerWanName + "/" + serverParams.VirtualPath;
+            server.LastDBBackup = serverParams.LastDbBackup;
+            server.LastGlobalDiscoveryScan = serverParams.LastDiscovery;
+            server.NumOfBuildings = serverParams.NumOfBuilding;
+            server.NumOfFloors = serverParams.NumOfFloors;
+            server.NumOfRooms = serverParams.NumOfRooms;
+            server.Address = serverParams.Address;
+            server.Country = serverParams.Country;
+            server.City = serverParams.City;
         }
 
         /// <summary>
